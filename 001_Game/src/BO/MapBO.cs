@@ -5,7 +5,8 @@ namespace Game.BO
 {
     /// <summary>
     /// All settings for one map: fog, material and light parameters, start position, node list, AI
-    /// map, tutorial steps and landscape heightmap, size and splatting textures.
+    /// map, tutorial steps, landscape heightmap, size and splatting textures, and the structures
+    /// and units placed at start.
     /// </summary>
     public class MapBO
     {
@@ -32,6 +33,11 @@ namespace Game.BO
         private string _LandscapeTextureSplatt1;
         private string _LandscapeAlphamap2;
         private string _LandscapeTextureSplatt2;
+        /// <summary>
+        /// Structures and units placed when the map starts; both start empty.
+        /// </summary>
+        private List<MapObjectBO> _lstStartStructures = new List<MapObjectBO>();
+        private List<MapObjectBO> _lstStartUnits = new List<MapObjectBO>();
 
         /// <summary>
         /// Parameter objects are created up front, so these properties are never null unless set to
@@ -146,6 +152,18 @@ namespace Game.BO
         {
             get { return _LandscapeTextureSplatt2; }
             set { _LandscapeTextureSplatt2 = value; }
+        }
+
+        public List<MapObjectBO> lstStartStructures
+        {
+            get { return _lstStartStructures; }
+            set { _lstStartStructures = value; }
+        }
+
+        public List<MapObjectBO> lstStartUnits
+        {
+            get { return _lstStartUnits; }
+            set { _lstStartUnits = value; }
         }
 
     }

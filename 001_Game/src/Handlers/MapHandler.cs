@@ -142,6 +142,27 @@ namespace Game.Handlers
                 }
             }
 
+            //Read Structures
+            xmlObjects = xmlMap.DocumentElement.SelectNodes("/op3Dmap/structures/structure");
+            foreach (XmlNode node in xmlObjects)
+            {
+                MapObjectBO curStructure = new MapObjectBO();
+                curStructure.Name = node.Attributes["name"].Value;
+                // Grid x, height y and grid z.
+                curStructure.Position = Helper.Get3DVectorFromString(node.Attributes["position"].Value);
+                curMap.lstStartStructures.Add(curStructure);
+            }
+
+            //Read Units
+            xmlObjects = xmlMap.DocumentElement.SelectNodes("/op3Dmap/units/unit");
+            foreach (XmlNode node in xmlObjects)
+            {
+                MapObjectBO curUnit = new MapObjectBO();
+                curUnit.Name = node.Attributes["name"].Value;
+                curUnit.Position = Helper.Get3DVectorFromString(node.Attributes["position"].Value);
+                curMap.lstStartUnits.Add(curUnit);
+            }
+
             // Set only after a complete parse, so a failed load leaves IsMapLoaded unchanged.
             this._lstMaps.Add(curMap);
             this._IsMapLoaded = true;
