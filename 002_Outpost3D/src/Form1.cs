@@ -172,6 +172,9 @@ namespace Outpost3D
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
+            // Hiding first makes Show map the window under Mono, which otherwise never maps a form
+            // whose Load handler does not return.
+            this.Hide();
             this.Show();
             
             while (_GameState.GameIsRunning)
@@ -406,9 +409,10 @@ namespace Outpost3D
             this.pic3DRenderingBox.Width = this.Width - 8;
             this.pic3DRenderingBox.Height = this.Height - 34;
 
+            // The core is null while InitializeComponent still runs (Mono raises Resize there) and
             // TV is null after EndTheGame, so the screen size is refreshed only while the engine
-            // is still set.
-            if (_Core.TV != null)
+            // is set.
+            if (_Core != null && _Core.TV != null)
             {
                 _GameSettings.ScreenSize = new TV_2DVECTOR(_Core.TV.GetViewport().GetWidth(), _Core.TV.GetViewport().GetHeight());
             }
