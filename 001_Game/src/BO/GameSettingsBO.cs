@@ -166,8 +166,7 @@ namespace Game.BO
         }
 
         /// <summary>
-        /// Overwrites Settings.xml completely. RenderMode and LODSwitchDistace are not written, so
-        /// a later Load fails when it looks for those elements in Core.
+        /// Overwrites Settings.xml completely, with every element that Load reads.
         /// </summary>
         public void Save()
         {
@@ -181,6 +180,8 @@ namespace Game.BO
             _FileWriter.WriteLine("\t<Core>");
             _FileWriter.WriteLine("\t\t<AngleSystem>" + _AngelSystem + "</AngleSystem>");
             _FileWriter.WriteLine("\t\t<WatermarkPosition>" + _WatermarkPosition + "</WatermarkPosition>");
+            _FileWriter.WriteLine("\t\t<RenderMode>" + _RenderMode + "</RenderMode>");
+            _FileWriter.WriteLine("\t\t<LODSwitchDistace>" + _LODSwitchDistace + "</LODSwitchDistace>");
             _FileWriter.WriteLine("\t</Core>");
 
             _FileWriter.WriteLine("\t<User>");

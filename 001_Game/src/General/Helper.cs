@@ -118,7 +118,7 @@ namespace Game.General
 
         /// <summary>
         /// Expects "x,y,z" with the comma as separator, so the components themselves cannot use a
-        /// decimal comma in the input.
+        /// decimal comma in the input; they are parsed like MapHandler's numbers.
         /// </summary>
         public static TV_3DVECTOR Get3DVectorFromString(string input)
         {
@@ -126,18 +126,15 @@ namespace Game.General
             string[] values = new string[3];
 
             values = input.Split(',');
-            // Dots are turned into commas before parsing, so this only yields fractions under a
-            // culture whose decimal separator is a comma; under other cultures "1.5" becomes "1,5"
-            // and parses differently or fails.
-            Vector.x = float.Parse(values[0].Replace(".", ","));
-            Vector.y = float.Parse(values[1].Replace(".", ","));
-            Vector.z = float.Parse(values[2].Replace(".", ","));
+            Vector.x = float.Parse(values[0]);
+            Vector.y = float.Parse(values[1]);
+            Vector.z = float.Parse(values[2]);
 
             return Vector;
         }
 
         /// <summary>
-        /// Same format and culture dependency as the 3D version, with two components "x,y".
+        /// Same format as the 3D version, with two components "x,y".
         /// </summary>
         public static TV_2DVECTOR Get2DVectorFromString(string input)
         {
@@ -145,8 +142,8 @@ namespace Game.General
             string[] values = new string[2];
 
             values = input.Split(',');
-            Vector.x = float.Parse(values[0].Replace(".", ","));
-            Vector.y = float.Parse(values[1].Replace(".", ","));
+            Vector.x = float.Parse(values[0]);
+            Vector.y = float.Parse(values[1]);
 
             return Vector;
         }
@@ -200,7 +197,7 @@ namespace Game.General
                 {
                     _Path.AddPathNode(Path.GetNode(i));
                 }
-                else if (i < Path.GetNodeCount() - 3)
+                else if (i < Path.GetNodeCount() - 2)
                 {
                     CornerCheck = IsNodeCorner(Path.GetNode(i), Path.GetNode(i + 1), Path.GetNode(i + 2));
 
@@ -250,8 +247,7 @@ namespace Game.General
         }
 
         /// <summary>
-        /// Expects "r,g,b" with the same comma and culture rules as the vector parsers; alpha is
-        /// always 1.
+        /// Expects "r,g,b" with the same comma rules as the vector parsers; alpha is always 1.
         /// </summary>
         public static TV_COLOR GetColorFromString(string input)
         {
@@ -259,9 +255,9 @@ namespace Game.General
             string[] values = new string[3];
 
             values = input.Split(',');
-            tempReturn.r = float.Parse(values[0].Replace(".", ","));
-            tempReturn.g = float.Parse(values[1].Replace(".", ","));
-            tempReturn.b = float.Parse(values[2].Replace(".", ","));
+            tempReturn.r = float.Parse(values[0]);
+            tempReturn.g = float.Parse(values[1]);
+            tempReturn.b = float.Parse(values[2]);
             tempReturn.a = 1f;
 
             return tempReturn;

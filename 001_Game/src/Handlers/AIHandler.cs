@@ -21,9 +21,9 @@ namespace Game.Handlers
             //Place nodes
             Helper cHelper = new Helper();
 
-            // Both loops run to LandscapeHeight, so only a square of cells is tested; nodes are
-            // stored in grid cell coordinates, not world units.
-            for (int T1 = 0; T1 < Map.LandscapeHeight; T1++)
+            // x runs over LandscapeWidth and z over LandscapeHeight; nodes are stored in grid cell
+            // coordinates, not world units.
+            for (int T1 = 0; T1 < Map.LandscapeWidth; T1++)
             {
                 for (int T2 = 0; T2 < Map.LandscapeHeight; T2++)
                 {

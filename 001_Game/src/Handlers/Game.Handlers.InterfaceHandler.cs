@@ -801,6 +801,8 @@ namespace Game.Handlers
             XmlNode xmlNodeText = xmlNodeInterfaceButton.SelectSingleNode("text");
             if (xmlNodeText != null)
             {
+                // OriginalText keeps the text as loaded for RestoreText, as labels do.
+                NewButton.OriginalText = xmlNodeText.Attributes["text"].Value.ToString();
                 NewButton.Text = xmlNodeText.Attributes["text"].Value.ToString();
             }
 
@@ -855,9 +857,10 @@ namespace Game.Handlers
             XmlNode xmlNodeImage = xmlNodeInterfaceImage.SelectSingleNode("image");
             if (xmlNodeImage != null)
             {
-                // The image name is stored with its extension, unlike the background and check-box
-                // textures.
-                NewImage.ImageName = xmlNodeImage.Attributes["name"].Value.ToString();
+                // The last four characters are dropped as the extension, as for the background and
+                // check-box textures, so the name matches the loaded interface texture.
+                String ImageName = xmlNodeImage.Attributes["name"].Value.ToString();
+                NewImage.ImageName = (ImageName.Substring(0, ImageName.Length - 4)).ToString();
             }       
         }
 
