@@ -20,11 +20,6 @@ namespace MTV3D65
         /// </summary>
         private const float ChunkSize = 256f;
 
-        /// <summary>
-        /// Every landscape that has been generated, for picking.
-        /// </summary>
-        internal static List<TVLandscape> Generated = new List<TVLandscape>();
-
         private string _Name;
         private string _Heightmap;
         private CONST_TV_LANDSCAPE_PRECISION _Precision;
@@ -91,10 +86,6 @@ namespace MTV3D65
             }
 
             _IsGenerated = true;
-            if (!Generated.Contains(this))
-            {
-                Generated.Add(this);
-            }
             return read;
         }
 

@@ -4,6 +4,7 @@
  * from the camera. Shadows are not drawn and meshes are never hit by a pick.
  */
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 
 namespace MTV3D65
@@ -16,6 +17,11 @@ namespace MTV3D65
         private const double FieldOfView = 60.0;
 
         private CONST_TV_RENDERMODE _RenderMode = CONST_TV_RENDERMODE.TV_SOLID;
+
+        /// <summary>
+        /// The landscapes this scene made, for picking.
+        /// </summary>
+        private List<TVLandscape> _Landscapes = new List<TVLandscape>();
 
         public void SetRenderMode(CONST_TV_RENDERMODE renderMode)
         {
@@ -41,12 +47,14 @@ namespace MTV3D65
 
         public TVLandscape CreateLandscape(string name = "")
         {
-            return new TVLandscape(name);
+            TVLandscape landscape = new TVLandscape(name);
+            _Landscapes.Add(landscape);
+            return landscape;
         }
 
         /// <summary>
         /// Casts the ray from the camera through pixel (x, y) of the viewport and reports where it
-        /// first meets a generated landscape. Mesh picks, and rays that meet nothing, report no
+        /// first meets a landscape of this scene. Mesh picks, and rays that meet nothing, report no
         /// collision.
         /// </summary>
         public TVCollisionResult MousePick(int x, int y, int objectType)
@@ -94,7 +102,7 @@ namespace MTV3D65
             TV_3DVECTOR origin = TVCamera.Position;
             double nearest = double.MaxValue;
             TV_3DVECTOR impact = new TV_3DVECTOR();
-            foreach (TVLandscape landscape in TVLandscape.Generated)
+            foreach (TVLandscape landscape in _Landscapes)
             {
                 double distance;
                 TV_3DVECTOR point;
