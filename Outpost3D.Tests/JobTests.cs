@@ -229,8 +229,8 @@ namespace Outpost3D.Tests
                 Assert.Contains(map.Nodes, n => n.x == 15 && n.z == 11);
                 Assert.True(new FileInfo(g.Folder.File("Maps", "AI", "Tutorial1.ai")).Length > 0);
 
-                Assert.Equal(new[] { "128,0,128", "384,0,128" }, g.Structures.lstStructures.Select(m => Text(m.GetPosition())));
-                Assert.Equal(new[] { "640,0,384", "704,0,448" }, g.Units.lstUnits.Select(m => Text(m.GetPosition())));
+                Assert.Equal(new[] { "128,0,128", "384,0,128" }, g.Structures.lstObjects.Select(m => Text(m.GetPosition())));
+                Assert.Equal(new[] { "640,0,384", "704,0,448" }, g.Units.lstObjects.Select(m => Text(m.GetPosition())));
 
                 // The command center covers cells 2..4 by 2..4: no path reaches into them.
                 for (int x = 2; x <= 4; x++)

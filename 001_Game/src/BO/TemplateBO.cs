@@ -3,8 +3,8 @@ using MTV3D65;
 namespace Game.BO
 {
     /// <summary>
-    /// A structure or unit template from the mod file: its name, its template mesh and, for
-    /// structures, its size in grid cells (x, z).
+    /// A structure or unit template from the mod file: its name, its template mesh and its size
+    /// in grid cells (x, z).
     /// </summary>
     public class TemplateBO
     {

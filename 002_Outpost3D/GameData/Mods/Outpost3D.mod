@@ -34,7 +34,7 @@
 		<structure name="Agridome" model="Agridome.tvm" sizex="2" sizez="2"/>
 	</structures>
 	<units>
-		<unit name="RoboSurveyor" model="RoboSurveyor.tvm"/>
-		<unit name="RoboMiner" model="RoboMiner.tvm"/>
+		<unit name="RoboSurveyor" model="RoboSurveyor.tvm" sizex="1" sizez="1"/>
+		<unit name="RoboMiner" model="RoboMiner.tvm" sizex="1" sizez="1"/>
 	</units>
 </op3Dmodfile>
