@@ -153,6 +153,9 @@ namespace Outpost3D.Tests
             using (GameHarness g = new GameHarness())
             {
                 g.Click("btnMainCampaign");
+                g.Click("btnCampaignBriefing");
+                Assert.StartsWith(g.Mods.CampaignHandler.GetCampaignByColony(1).GetMissionByNr(1).BriefingDescription.Substring(0, 20), g.Interfaces.GetTextBoxByID("txtBriefing").Text);
+                g.Click("btnBriefingBack");
                 g.Click("rbPlymoth");
                 g.Click("rbHard");
                 Assert.True(g.Interfaces.GetRadioButtonByID("rbPlymoth").Selected);

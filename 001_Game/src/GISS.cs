@@ -1092,7 +1092,7 @@ namespace Game
         }
 
         /// <summary>
-        /// This handles only labels and buttons. Text boxes keep their replaced text.
+        /// Puts back the text as loaded, so ReplaceString finds its placeholders again.
         /// </summary>
         public void DoRestoreTextCommand(EventBO Event, InterfaceHandler _InterfaceHandler)
         {
@@ -1103,6 +1103,10 @@ namespace Game
                     break;
                 case "button":
                     _InterfaceHandler.GetButtonByID(Event.Parameter2).Text = _InterfaceHandler.GetButtonByID(Event.Parameter2).OriginalText;
+                    break;
+                case "textbox":
+                    _InterfaceHandler.GetTextBoxByID(Event.Parameter2).Text = _InterfaceHandler.GetTextBoxByID(Event.Parameter2).OriginalText;
+                    _InterfaceHandler.GetTextBoxByID(Event.Parameter2).TextIsWraped = false;
                     break;
             }
         }
