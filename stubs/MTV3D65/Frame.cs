@@ -63,5 +63,18 @@ namespace MTV3D65
             }
             return path.Replace('\\', Path.DirectorySeparatorChar);
         }
+
+        /// <summary>
+        /// Reads an image file at the game's path into a new bitmap, copied out of the stream so
+        /// that the file is not held open. Throws when the file cannot be read as an image.
+        /// </summary>
+        internal static Bitmap ReadImage(string file)
+        {
+            using (FileStream stream = File.OpenRead(LocalPath(file)))
+            using (System.Drawing.Image read = System.Drawing.Image.FromStream(stream))
+            {
+                return new Bitmap(read);
+            }
+        }
     }
 }

@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.IO;
 using System.Runtime.InteropServices;
 
 namespace MTV3D65
@@ -68,7 +67,7 @@ namespace MTV3D65
             _MaxX = x + Math.Max(0, numChunksX) * ChunkSize;
             _MaxZ = z + Math.Max(0, numChunksY) * ChunkSize;
 
-            bool read = ReadHeightmap(Frame.LocalPath(heightmap));
+            bool read = ReadHeightmap(heightmap);
             if (!read)
             {
                 _Columns = 1;
@@ -246,9 +245,7 @@ namespace MTV3D65
         {
             try
             {
-                using (FileStream stream = File.OpenRead(file))
-                using (Image read = Image.FromStream(stream))
-                using (Bitmap image = new Bitmap(read))
+                using (Bitmap image = Frame.ReadImage(file))
                 {
                     BitmapData data = image.LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
                     try

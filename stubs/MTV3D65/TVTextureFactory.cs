@@ -5,7 +5,6 @@
  */
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 
 namespace MTV3D65
 {
@@ -25,12 +24,7 @@ namespace MTV3D65
             Bitmap image;
             try
             {
-                // Copied out of the stream so that the file is not held open.
-                using (FileStream stream = File.OpenRead(Frame.LocalPath(file)))
-                using (Image read = Image.FromStream(stream))
-                {
-                    image = new Bitmap(read);
-                }
+                image = Frame.ReadImage(file);
             }
             catch (System.Exception)
             {
