@@ -31,7 +31,8 @@ namespace Game
         {
             _TV = new TVEngine();
             // Antialiasing is chosen before the window is initialised; 0 or 1 sample turns it off.
-            _TV.SetAntialiasing(Helper.GetAntialiasingConstant(GameSettings.Antialiasing) != CONST_TV_MULTISAMPLE_TYPE.TV_MULTISAMPLE_NONE, Helper.GetAntialiasingConstant(GameSettings.Antialiasing));
+            CONST_TV_MULTISAMPLE_TYPE Multisample = Helper.GetAntialiasingConstant(GameSettings.Antialiasing);
+            _TV.SetAntialiasing(Multisample != CONST_TV_MULTISAMPLE_TYPE.TV_MULTISAMPLE_NONE, Multisample);
             _TV.Init3DWindowed(Handle, true);
             _TV.SetAngleSystem(Helper.GetAngleSystem(GameSettings.AngelSystem));
             _TV.SetWatermarkParameters(Helper.GetWatermarkPosition(GameSettings.WatermarkPosition), 0.5f);

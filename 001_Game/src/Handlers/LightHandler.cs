@@ -25,10 +25,7 @@ namespace Game.Handlers
         /// </summary>
         public void LoadSceneryLights(TV_COLOR AmbientColor, TV_COLOR DiffuseColor, TV_COLOR SpecularColor)
         {
-            _SceneryLight = _LightEngine.CreateDirectionalLight(new TV_3DVECTOR(1f, -1f, 1f), DiffuseColor.r, DiffuseColor.g, DiffuseColor.b, "SceneryLight");
-            _LightEngine.SetLightAmbientColor(_SceneryLight, AmbientColor.r, AmbientColor.g, AmbientColor.b);
-            _LightEngine.SetLightSpecularColor(_SceneryLight, SpecularColor.r, SpecularColor.g, SpecularColor.b);
-            _LightEngine.EnableLight(_SceneryLight, true);
+            _SceneryLight = CreateLight(new TV_3DVECTOR(1f, -1f, 1f), AmbientColor, DiffuseColor, SpecularColor, "SceneryLight", true);
         }
 
         /// <summary>
@@ -37,10 +34,16 @@ namespace Game.Handlers
         /// </summary>
         public void LoadIngameLights(MapBO Map)
         {
-            _IngameLight = _LightEngine.CreateDirectionalLight(Map.LightParameters.Direction, Map.LightParameters.DiffuseColor.r, Map.LightParameters.DiffuseColor.g, Map.LightParameters.DiffuseColor.b, "IngameLight");
-            _LightEngine.SetLightAmbientColor(_IngameLight, Map.LightParameters.AmbientColor.r, Map.LightParameters.AmbientColor.g, Map.LightParameters.AmbientColor.b);
-            _LightEngine.SetLightSpecularColor(_IngameLight, Map.LightParameters.SpecularColor.r, Map.LightParameters.SpecularColor.g, Map.LightParameters.SpecularColor.b);
-            _LightEngine.EnableLight(_IngameLight, false);
+            _IngameLight = CreateLight(Map.LightParameters.Direction, Map.LightParameters.AmbientColor, Map.LightParameters.DiffuseColor, Map.LightParameters.SpecularColor, "IngameLight", false);
+        }
+
+        private int CreateLight(TV_3DVECTOR Direction, TV_COLOR AmbientColor, TV_COLOR DiffuseColor, TV_COLOR SpecularColor, string Name, bool Enable)
+        {
+            int Light = _LightEngine.CreateDirectionalLight(Direction, DiffuseColor.r, DiffuseColor.g, DiffuseColor.b, Name);
+            _LightEngine.SetLightAmbientColor(Light, AmbientColor.r, AmbientColor.g, AmbientColor.b);
+            _LightEngine.SetLightSpecularColor(Light, SpecularColor.r, SpecularColor.g, SpecularColor.b);
+            _LightEngine.EnableLight(Light, Enable);
+            return Light;
         }
 
         /// <summary>
