@@ -108,7 +108,17 @@ namespace Outpost3D.Tests
                 Assert.True(g.Visible("scrMainMenu"));
                 Assert.False(g.Visible("scrColonyGames"));
 
-                g.Click("btnMainQuit");
+                // A control set to fill (-1) inside a panel reaches the panel's edges and no further.
+                ButtonBO quit = g.Interfaces.GetButtonByID("btnMainQuit");
+                quit.HorizontalAlignment = "left";
+                quit.Width = -1;
+                quit.Height = -1;
+                RectangleF panel = g.Rect("pnlMainMenu");
+                g.Click(panel.Right + 4, panel.Bottom - 4);
+                g.Click(panel.Right - 4, panel.Bottom + 4);
+                Assert.True(g.State.GameIsRunning);
+
+                g.Click(panel.Right - 4, panel.Bottom - 4);
                 Assert.False(g.State.GameIsRunning);
             }
         }
@@ -202,6 +212,8 @@ namespace Outpost3D.Tests
             using (GameHarness g = new GameHarness())
             {
                 g.Click("btnMainTutorials");
+                // Rows are hit with the list's own font, whichever style was drawn last.
+                g.Interfaces.GetListByID("lstTutorials").Style = "title";
                 g.ClickRow("lstTutorials", 1);
                 g.Click("btnTutorialsStart");
 
@@ -220,8 +232,20 @@ namespace Outpost3D.Tests
                 // Level ground 10 up shows where the landscape ends (GetHeight is 0 off it). It stays
                 // under 20 because PlaceNodes samples around cell corners, half off the map at x 0 and z 0.
                 g.WriteHeightmap("Tutorial1.png", 16, 12, (column, row) => 10);
-                g.StartMap("Tutorial1.xml");
+                // The map's decimal points read the same under a decimal-comma culture.
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    g.StartMap("Tutorial1.xml");
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
                 MapBO map = g.Maps.GetCurrentMap();
+                Assert.Equal(0.5f, map.FogParameters.Density);
+                Assert.Equal(0.15f, map.FogParameters.Color.b);
 
                 // 16 by 12 cells of 64 units: 1024 by 768 from the origin.
                 Assert.Equal(10f, g.Landscape.Landscape.GetHeight(1020, 764));

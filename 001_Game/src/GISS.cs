@@ -65,7 +65,9 @@ namespace Game
             float ComponentWidth = _InterfaceComponent.Width;
             if (ComponentWidth == -1)
             {
-                ComponentWidth = ScreenSize.x;
+                // A fill width is the box's width plus the right margin, which the tiling below
+                // takes off again.
+                ComponentWidth = this.CalcuateComponentEndPosition(ScreenSize, _InterfaceComponent, _Interface).x - this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).x + _InterfaceComponent.RightMargin;
             }
 
             // Positions must be worked out before the style is chosen, because the hover check
@@ -298,9 +300,9 @@ namespace Game
                 }
                 else
                 {
-                    // A nested component set to fill takes the full screen width, not its parent's
-                    // width.
-                    ComponentWidth = ScreenSize.x;
+                    // A nested component set to fill reaches its parent's right edge less its
+                    // right margin.
+                    ComponentWidth = this.CalcuateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface).x - _InterfaceComponent.RightMargin - this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).x;
                 }
             }
             float ComponentHeight = _InterfaceComponent.Height;
@@ -312,9 +314,9 @@ namespace Game
                 }
                 else
                 {
-                    // This expression gives the parent's absolute bottom edge minus the margin,
-                    // and it is then used as a height that is added to the child's start y below.
-                    ComponentHeight = this.CalcuateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface).y - _InterfaceComponent.BottomMargin;
+                    // The height runs from the child's start down to the parent's bottom edge
+                    // less the bottom margin.
+                    ComponentHeight = this.CalcuateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface).y - _InterfaceComponent.BottomMargin - this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).y;
                 }
             }
 
@@ -698,9 +700,8 @@ namespace Game
         private void CheckListItemEvents(Core _Core, InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InputHandler _InputHandler, GameStateBO _GameStateBO, GameInfoBO _GameInfo, GameSettingsBO _GameSettings, InterfaceBO _Interface, ListBO _List, ModHandler _ModHandler)
         {
             bool OverItem = false;
-            // UseStyle still holds whichever style was set last, during drawing or by an earlier
-            // component, because this path never sets the list's style. The item height therefore
-            // comes from that font.
+            // The list's own style gives the font the rows are measured with, as in DrawList2D.
+            this.UseStyle = _InterfaceHandler.GetStyleByName(_List.Style);
             float ItemHeight = this.GetTextHeight(_Core, "abc", UseStyle.Font.ID);
             for (int x = 0; x < _List.lstItems.Count; x++)
             {

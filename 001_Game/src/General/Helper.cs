@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 using MTV3D65;
@@ -126,9 +127,9 @@ namespace Game.General
             string[] values = new string[3];
 
             values = input.Split(',');
-            Vector.x = float.Parse(values[0]);
-            Vector.y = float.Parse(values[1]);
-            Vector.z = float.Parse(values[2]);
+            Vector.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+            Vector.y = float.Parse(values[1], CultureInfo.InvariantCulture);
+            Vector.z = float.Parse(values[2], CultureInfo.InvariantCulture);
 
             return Vector;
         }
@@ -142,8 +143,8 @@ namespace Game.General
             string[] values = new string[2];
 
             values = input.Split(',');
-            Vector.x = float.Parse(values[0]);
-            Vector.y = float.Parse(values[1]);
+            Vector.x = float.Parse(values[0], CultureInfo.InvariantCulture);
+            Vector.y = float.Parse(values[1], CultureInfo.InvariantCulture);
 
             return Vector;
         }
@@ -255,9 +256,9 @@ namespace Game.General
             string[] values = new string[3];
 
             values = input.Split(',');
-            tempReturn.r = float.Parse(values[0]);
-            tempReturn.g = float.Parse(values[1]);
-            tempReturn.b = float.Parse(values[2]);
+            tempReturn.r = float.Parse(values[0], CultureInfo.InvariantCulture);
+            tempReturn.g = float.Parse(values[1], CultureInfo.InvariantCulture);
+            tempReturn.b = float.Parse(values[2], CultureInfo.InvariantCulture);
             tempReturn.a = 1f;
 
             return tempReturn;

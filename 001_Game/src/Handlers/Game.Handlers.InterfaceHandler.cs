@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using MTV3D65;
 using Game;
 using System.IO;
@@ -88,12 +89,11 @@ namespace Game.Handlers
                     if (xmlNodeborder != null)
                     {
                         XmlNode xmlNodeColor = xmlNodeborder.SelectSingleNode("color");
-                        // float.Parse uses the current culture, so "0.5" fails or misreads on a
-                        // machine whose decimal separator is a comma.
-                        NewStyle.BorderColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["g"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["b"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["a"].Value));
+                        // Numbers in GIS files use a decimal point, whatever the current culture.
+                        NewStyle.BorderColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["g"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["b"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["a"].Value, CultureInfo.InvariantCulture));
                     }
 
                     XmlNode xmlNodeText = xmlNodeStyle1.SelectSingleNode("text");
@@ -103,10 +103,10 @@ namespace Game.Handlers
                         // The align attribute is required whenever a text block is present.
                         NewStyle.TextAlignment = xmlNodeText.Attributes["align"].Value.ToString();
                         XmlNode xmlNodeColor = xmlNodeText.SelectSingleNode("color");
-                        NewStyle.TextColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["g"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["b"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["a"].Value));
+                        NewStyle.TextColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["g"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["b"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["a"].Value, CultureInfo.InvariantCulture));
                     }
 
                     XmlNode xmlNodeBackground = xmlNodeStyle1.SelectSingleNode("background");
@@ -114,10 +114,10 @@ namespace Game.Handlers
                     if (xmlNodeBackground != null)
                     {
                         XmlNode xmlNodeColor = xmlNodeBackground.SelectSingleNode("color");
-                        NewStyle.BackgroundColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["g"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["b"].Value),
-                                                            float.Parse(xmlNodeColor.Attributes["a"].Value));
+                        NewStyle.BackgroundColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["g"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["b"].Value, CultureInfo.InvariantCulture),
+                                                            float.Parse(xmlNodeColor.Attributes["a"].Value, CultureInfo.InvariantCulture));
                     }
 
                     XmlNode xmlNodeListItem = xmlNodeStyle1.SelectSingleNode("listitem");
@@ -125,10 +125,10 @@ namespace Game.Handlers
                     if (xmlNodeListItem != null)
                     {
                         XmlNode xmlNodeColor = xmlNodeListItem.SelectSingleNode("color");
-                        NewStyle.ListItemColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value),
-                                                       float.Parse(xmlNodeColor.Attributes["g"].Value),
-                                                       float.Parse(xmlNodeColor.Attributes["b"].Value),
-                                                       float.Parse(xmlNodeColor.Attributes["a"].Value));
+                        NewStyle.ListItemColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value, CultureInfo.InvariantCulture),
+                                                       float.Parse(xmlNodeColor.Attributes["g"].Value, CultureInfo.InvariantCulture),
+                                                       float.Parse(xmlNodeColor.Attributes["b"].Value, CultureInfo.InvariantCulture),
+                                                       float.Parse(xmlNodeColor.Attributes["a"].Value, CultureInfo.InvariantCulture));
                     }
 
                     XmlNode xmlNodeFont = xmlNodeStyle1.SelectSingleNode("font");
@@ -145,7 +145,7 @@ namespace Game.Handlers
                         NewStyle.Font.Bold = bool.Parse(xmlNodeBold.Attributes["value"].Value);
 
                         XmlNode xmlNodeCorr = xmlNodeFont.SelectSingleNode("corr");
-                        NewStyle.Font.Corr = float.Parse(xmlNodeCorr.Attributes["value"].Value);
+                        NewStyle.Font.Corr = float.Parse(xmlNodeCorr.Attributes["value"].Value, CultureInfo.InvariantCulture);
                     }
 
                     lstStyles.Add(NewStyle);
@@ -566,9 +566,11 @@ namespace Game.Handlers
                         newInterface.lstComponents.Add(newImage);
                     }
 
-                    // A reused interface is added to the list a second time, so it appears twice
-                    // and the lookups visit its components twice.
-                    lstInterfaces.Add(newInterface);
+                    // A reused interface is already in the list.
+                    if (!lstInterfaces.Contains(newInterface))
+                    {
+                        lstInterfaces.Add(newInterface);
+                    }
 
                 }
             }
@@ -607,8 +609,8 @@ namespace Game.Handlers
             if (xmlNodeInterfaceComponent.SelectSingleNode("position") != null)
             {
                 XmlNode xmlNodeInterfaceComponentPosition = xmlNodeInterfaceComponent.SelectSingleNode("position");
-                NewComponent.Position = new TV_2DVECTOR(float.Parse(xmlNodeInterfaceComponentPosition.Attributes["x"].Value),
-                                                           float.Parse(xmlNodeInterfaceComponentPosition.Attributes["y"].Value));
+                NewComponent.Position = new TV_2DVECTOR(float.Parse(xmlNodeInterfaceComponentPosition.Attributes["x"].Value, CultureInfo.InvariantCulture),
+                                                           float.Parse(xmlNodeInterfaceComponentPosition.Attributes["y"].Value, CultureInfo.InvariantCulture));
                 if (xmlNodeInterfaceComponentPosition.Attributes["align"] != null)
                 {
                     NewComponent.Alignment = xmlNodeInterfaceComponentPosition.Attributes["align"].Value;
@@ -623,20 +625,20 @@ namespace Game.Handlers
             XmlNode xmlNodeInterfaceComponentMargin = xmlNodeInterfaceComponent.SelectSingleNode("margin");
             if (xmlNodeInterfaceComponentMargin != null)
             {
-                NewComponent.TopMargin = float.Parse(xmlNodeInterfaceComponentMargin.Attributes["top"].Value);
-                NewComponent.BottomMargin = float.Parse(xmlNodeInterfaceComponentMargin.Attributes["bottom"].Value);
-                NewComponent.RightMargin = float.Parse(xmlNodeInterfaceComponentMargin.Attributes["right"].Value);
-                NewComponent.LeftMargin = float.Parse(xmlNodeInterfaceComponentMargin.Attributes["left"].Value);
+                NewComponent.TopMargin = float.Parse(xmlNodeInterfaceComponentMargin.Attributes["top"].Value, CultureInfo.InvariantCulture);
+                NewComponent.BottomMargin = float.Parse(xmlNodeInterfaceComponentMargin.Attributes["bottom"].Value, CultureInfo.InvariantCulture);
+                NewComponent.RightMargin = float.Parse(xmlNodeInterfaceComponentMargin.Attributes["right"].Value, CultureInfo.InvariantCulture);
+                NewComponent.LeftMargin = float.Parse(xmlNodeInterfaceComponentMargin.Attributes["left"].Value, CultureInfo.InvariantCulture);
             }
 
             //<padding top ="0" bottom="0" left ="0" right="0"/>
             XmlNode xmlNodeInterfaceComponentPadding = xmlNodeInterfaceComponent.SelectSingleNode("padding");
             if (xmlNodeInterfaceComponentPadding != null)
             {
-                NewComponent.TopPadding = float.Parse(xmlNodeInterfaceComponentPadding.Attributes["top"].Value);
-                NewComponent.BottomPadding = float.Parse(xmlNodeInterfaceComponentPadding.Attributes["bottom"].Value);
-                NewComponent.RightPadding = float.Parse(xmlNodeInterfaceComponentPadding.Attributes["right"].Value);
-                NewComponent.LeftPadding = float.Parse(xmlNodeInterfaceComponentPadding.Attributes["left"].Value);
+                NewComponent.TopPadding = float.Parse(xmlNodeInterfaceComponentPadding.Attributes["top"].Value, CultureInfo.InvariantCulture);
+                NewComponent.BottomPadding = float.Parse(xmlNodeInterfaceComponentPadding.Attributes["bottom"].Value, CultureInfo.InvariantCulture);
+                NewComponent.RightPadding = float.Parse(xmlNodeInterfaceComponentPadding.Attributes["right"].Value, CultureInfo.InvariantCulture);
+                NewComponent.LeftPadding = float.Parse(xmlNodeInterfaceComponentPadding.Attributes["left"].Value, CultureInfo.InvariantCulture);
             }
 
             //<alignment vertical="center" horizontal="center" />
@@ -649,10 +651,8 @@ namespace Game.Handlers
                 }
                 else
                 {
-                    // The fallbacks are crossed: a missing vertical value gets "left" and a
-                    // missing horizontal value gets "top"; any code reading these fields sees
-                    // these exact strings.
-                    NewComponent.VerticalAlignment = "left";
+                    // A missing vertical value gets "top" and a missing horizontal value "left".
+                    NewComponent.VerticalAlignment = "top";
                 }
                 if (xmlNodeInterfaceComponentAlignment.Attributes["horizontal"] != null)
                 {
@@ -660,7 +660,7 @@ namespace Game.Handlers
                 }
                 else
                 {
-                    NewComponent.HorizontalAlignment = "top";
+                    NewComponent.HorizontalAlignment = "left";
                 }
             }
 
@@ -670,7 +670,7 @@ namespace Game.Handlers
             {
                 if (xmlNodeInterfaceComponentSize.Attributes["height"] != null)
                 {
-                    NewComponent.Height = float.Parse(xmlNodeInterfaceComponentSize.Attributes["height"].Value);
+                    NewComponent.Height = float.Parse(xmlNodeInterfaceComponentSize.Attributes["height"].Value, CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -680,7 +680,7 @@ namespace Game.Handlers
                 }
                 if (xmlNodeInterfaceComponentSize.Attributes["width"] != null)
                 {
-                    NewComponent.Width = float.Parse(xmlNodeInterfaceComponentSize.Attributes["width"].Value);
+                    NewComponent.Width = float.Parse(xmlNodeInterfaceComponentSize.Attributes["width"].Value, CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -906,9 +906,7 @@ namespace Game.Handlers
                     {
                         newItem.Selected = false;
                     }
-                    // Events are read from the items element, not the item, so every item in a
-                    // list gets the same copy of the events defined under items.
-                    AddEvents(xmlNodeItems, newItem.lstEvents);
+                    AddEvents(xmlNodeItem, newItem.lstEvents);
                     NewList.lstItems.Add(newItem);
                 }
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Game.BO;
 using Game.General;
 
@@ -62,11 +63,10 @@ namespace Game.Handlers
             {
 
                 curMap.FogParameters.Enable = bool.Parse(node.Attributes["enable"].Value);
-                // float.Parse uses the current culture, so a file with "0.5" can fail or misread
-                // where the decimal separator is a comma.
-                curMap.FogParameters.StartFog = float.Parse(node.Attributes["start"].Value);
-                curMap.FogParameters.EndFog = float.Parse(node.Attributes["end"].Value);
-                curMap.FogParameters.Density = float.Parse(node.Attributes["density"].Value);
+                // Numbers in map files use a decimal point, whatever the current culture.
+                curMap.FogParameters.StartFog = float.Parse(node.Attributes["start"].Value, CultureInfo.InvariantCulture);
+                curMap.FogParameters.EndFog = float.Parse(node.Attributes["end"].Value, CultureInfo.InvariantCulture);
+                curMap.FogParameters.Density = float.Parse(node.Attributes["density"].Value, CultureInfo.InvariantCulture);
                 curMap.FogParameters.Color = Helper.GetColorFromString(node.Attributes["color"].Value);
             }
 
@@ -130,7 +130,7 @@ namespace Game.Handlers
                     curMap.MaterialParameters.AmbientColor = Helper.GetColorFromString(xmlLandscape.Attributes["ambient"].Value);
                     curMap.MaterialParameters.DiffuseColor = Helper.GetColorFromString(xmlLandscape.Attributes["diffuse"].Value);
                     curMap.MaterialParameters.SpecularColor = Helper.GetColorFromString(xmlLandscape.Attributes["specular"].Value);
-                    curMap.MaterialParameters.Power = float.Parse(xmlLandscape.Attributes["power"].Value);
+                    curMap.MaterialParameters.Power = float.Parse(xmlLandscape.Attributes["power"].Value, CultureInfo.InvariantCulture);
                     curMap.MaterialParameters.EmissiveColor = Helper.GetColorFromString(xmlLandscape.Attributes["emissive"].Value);
                 }
 
