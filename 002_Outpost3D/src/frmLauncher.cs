@@ -23,6 +23,7 @@ namespace Outpost3D
             // ShowDialog blocks until the game window closes, so the Show call after it brings the
             // launcher back only once play has ended.
             winForm.ShowDialog();
+            winForm.Dispose();
 
             this.Show();
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Xml;
 using System.IO;
+using System.Security;
 using MTV3D65;
 
 namespace Game.BO
@@ -170,17 +171,15 @@ namespace Game.BO
         /// </summary>
         public void Save()
         {
-            // Values are concatenated without XML escaping, so a mod file name containing "<" or
-            // "&" produces a file that Load cannot parse.
             TextWriter _FileWriter = new StreamWriter(_StartUpPath + "\\Settings.xml");
             
             _FileWriter.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\" standalone=\"yes\"?>");
             _FileWriter.WriteLine("<Settings>");
 
             _FileWriter.WriteLine("\t<Core>");
-            _FileWriter.WriteLine("\t\t<AngleSystem>" + _AngelSystem + "</AngleSystem>");
-            _FileWriter.WriteLine("\t\t<WatermarkPosition>" + _WatermarkPosition + "</WatermarkPosition>");
-            _FileWriter.WriteLine("\t\t<RenderMode>" + _RenderMode + "</RenderMode>");
+            _FileWriter.WriteLine("\t\t<AngleSystem>" + SecurityElement.Escape(_AngelSystem) + "</AngleSystem>");
+            _FileWriter.WriteLine("\t\t<WatermarkPosition>" + SecurityElement.Escape(_WatermarkPosition) + "</WatermarkPosition>");
+            _FileWriter.WriteLine("\t\t<RenderMode>" + SecurityElement.Escape(_RenderMode) + "</RenderMode>");
             _FileWriter.WriteLine("\t\t<LODSwitchDistace>" + _LODSwitchDistace + "</LODSwitchDistace>");
             _FileWriter.WriteLine("\t</Core>");
 
@@ -203,7 +202,7 @@ namespace Game.BO
             _FileWriter.WriteLine("\t</User>");            
             
             _FileWriter.WriteLine("\t<Mod>");
-            _FileWriter.WriteLine("\t\t<StartUpModFile>" + _StartUpModFile + "</StartUpModFile>");
+            _FileWriter.WriteLine("\t\t<StartUpModFile>" + SecurityElement.Escape(_StartUpModFile) + "</StartUpModFile>");
             _FileWriter.WriteLine("\t</Mod>");
 
             _FileWriter.WriteLine("</Settings>");

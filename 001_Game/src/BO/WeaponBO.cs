@@ -39,9 +39,8 @@ namespace Game.BO
 
         public int GetRandomDamage(Random r)
         {
-            // Random.Next excludes its upper bound, so MaxDamage itself is never returned; it
-            // throws when MinDamage exceeds MaxDamage.
-            return r.Next(_MinDamage, _MaxDamage);
+            // Random.Next excludes its upper bound, so one is added to let MaxDamage be dealt.
+            return r.Next(_MinDamage, _MaxDamage + 1);
         }
 
     }
