@@ -62,18 +62,18 @@ namespace Game
 
         private void DrawComponent2D(Core _Core, InterfaceHandler _InterfaceHandler, InputHandler _InputHandler, TextureHandler _TextureHandler, TV_2DVECTOR ScreenSize, InterfaceBO _Interface, InterfaceComponentBO _InterfaceComponent)
         {
+            // Positions must be worked out before the style is chosen, because the hover check
+            // reads vecStart and vecEnd.
+            this.CalcuateComponent2DVectors(ScreenSize, _InterfaceComponent, _Interface);
+            this.ChooseComponentStyle(_Core, _InterfaceComponent, _InterfaceHandler, _InputHandler);
+
             float ComponentWidth = _InterfaceComponent.Width;
             if (ComponentWidth == -1)
             {
                 // A fill width is the box's width plus the right margin, which the tiling below
                 // takes off again.
-                ComponentWidth = this.CalcuateComponentEndPosition(ScreenSize, _InterfaceComponent, _Interface).x - this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).x + _InterfaceComponent.RightMargin;
+                ComponentWidth = this.vecEnd.x - this.vecStart.x + _InterfaceComponent.RightMargin;
             }
-
-            // Positions must be worked out before the style is chosen, because the hover check
-            // reads vecStart and vecEnd.
-            this.CalcuateComponent2DVectors(ScreenSize, _InterfaceComponent, _Interface);
-            this.ChooseComponentStyle(_Core, _InterfaceComponent, _InterfaceHandler, _InputHandler);
 
             // A textured component draws its background colour only when that colour's alpha is
             // above zero. An untextured component always fills its box, even with a fully
