@@ -52,7 +52,7 @@ namespace Outpost3D.Tests
         public UnitHandler Units;
         public StructureHandler Structures;
 
-        /// <summary>The path of the last in-game click, as Form1 keeps it in tmpPath.</summary>
+        /// <summary>The path of the last in-game click, as Form1 keeps it in _ClickedPath.</summary>
         public TVPath ClickedPath;
         private bool _ResetMainMenu;
 
@@ -136,7 +136,7 @@ namespace Outpost3D.Tests
             {
                 if (_ResetMainMenu)
                 {
-                    Atmosphere.DisableFod();
+                    Atmosphere.DisableFog();
                     Camera.Camera.SetPosition(0f, 0f, 0f);
                     Camera.Camera.SetRotation(0f, 0f, 0f);
                     _ResetMainMenu = false;
@@ -158,7 +158,7 @@ namespace Outpost3D.Tests
                 Units.Update();
                 if (Input.B1 && !Input.B1Pressed)
                 {
-                    TV_3DVECTOR position = Helper.NormilizePosition(Input.CollResLand.GetCollisionImpact(), false);
+                    TV_3DVECTOR position = Helper.NormalizePosition(Input.CollResLand.GetCollisionImpact(), false);
                     ClickedPath = AI.GetPath(Camera.CameraOrigin, new TV_3DVECTOR(position.x + Common.HalfGridSize(), 0f, position.z + Common.HalfGridSize()), true);
                     Input.B1Pressed = true;
                 }
@@ -178,12 +178,12 @@ namespace Outpost3D.Tests
             Core.Scene.SetBackgroundColor(map.FogParameters.Color.r, map.FogParameters.Color.g, map.FogParameters.Color.b);
             Camera.initCamera(new TV_3DVECTOR(0f, 0f, 0f), Helper.ConvertGridPositionToPosition(map.StartUpPosition, false), new TV_3DVECTOR(0f, 1.6f, 0f), map.LandscapeWidth, map.LandscapeHeight, 150f, 2f, 800, 1500, 0.5f, 0.01f);
             AI.PlaceNodes(map, Landscape);
-            AI.GreateGraph(map, GamePath);
+            AI.CreateGraph(map, GamePath);
             _ResetMainMenu = true;
             Structures.LoadTemplates(GamePath, Settings.StartUpModFile, Core, Materials);
             Structures.LoadStartStructures(GamePath, map, Core, Materials, AI, Settings);
             Units.LoadTemplates(GamePath, Settings.StartUpModFile, Core, Materials);
-            Units.LoadStartStructures(GamePath, map, Core, Materials, AI, Settings);
+            Units.LoadStartUnits(GamePath, map, Core, Materials, AI, Settings);
         }
 
         /// <summary>Chooses a map and leaves the menu, then runs the pass that loads it and one that places the camera.</summary>

@@ -1,5 +1,5 @@
 /*
- * The rules the jobs rest on: settings files, menu controls, text, grid and path helpers, the node
+ * The rules the game rests on: settings files, menu controls, text, grid and path helpers, the node
  * graph, unit groups, campaigns and the number parsers.
  */
 using System;
@@ -26,10 +26,10 @@ namespace Outpost3D.Tests
             {
                 GameSettingsBO saved = new GameSettingsBO(folder.Path);
                 Assert.True(saved.Load());
-                saved.AngelSystem = "Radian";
+                saved.AngleSystem = "Radian";
                 saved.WatermarkPosition = "TopLeft";
                 saved.RenderMode = "Line";
-                saved.LODSwitchDistace = 3000;
+                saved.LODSwitchDistance = 3000;
                 saved.WindowedMode = false;
                 saved.Antialiasing = 4;
                 saved.GameSpeed = 2;
@@ -41,7 +41,7 @@ namespace Outpost3D.Tests
                 saved.ComputerOverlay = true;
                 saved.UnitShadows = true;
                 saved.StructureShadows = true;
-                saved.PlayIntroAviAtStarup = true;
+                saved.PlayIntroAviAtStartup = true;
                 saved.ShowCompletedObjectives = false;
                 saved.StartUpModFile = "Other.mod";
                 saved.Save();
@@ -54,9 +54,9 @@ namespace Outpost3D.Tests
 
         private static string Describe(GameSettingsBO s)
         {
-            return string.Join("|", s.AngelSystem, s.WatermarkPosition, s.RenderMode, s.LODSwitchDistace, s.WindowedMode, s.Antialiasing,
+            return string.Join("|", s.AngleSystem, s.WatermarkPosition, s.RenderMode, s.LODSwitchDistance, s.WindowedMode, s.Antialiasing,
                 s.GameSpeed, s.ScrollSpeed, s.Volume, s.PlayMusic, s.PlaySoundEffects, s.AmbientAnimations, s.ComputerOverlay,
-                s.UnitShadows, s.StructureShadows, s.PlayIntroAviAtStarup, s.ShowCompletedObjectives, s.StartUpModFile);
+                s.UnitShadows, s.StructureShadows, s.PlayIntroAviAtStartup, s.ShowCompletedObjectives, s.StartUpModFile);
         }
 
         [Theory]
@@ -89,7 +89,7 @@ namespace Outpost3D.Tests
                 EditSettings(folder, doc => doc.SelectSingleNode("//LODSwitchDistace").InnerText = inFile.ToString(CultureInfo.InvariantCulture));
                 GameSettingsBO settings = new GameSettingsBO(folder.Path);
                 Assert.True(settings.Load());
-                Assert.Equal(loaded, settings.LODSwitchDistace);
+                Assert.Equal(loaded, settings.LODSwitchDistance);
             }
         }
 
@@ -148,7 +148,7 @@ namespace Outpost3D.Tests
             GISS giss = new GISS();
             Func<string, string, string> step = (command, by) =>
             {
-                giss.DoEventCommad(Event(command + "VariableValue", "gamesettings", name, by), null, null, settings, null, null);
+                giss.DoEventCommand(Event(command + "VariableValue", "gamesettings", name, by), null, null, settings, null, null);
                 return settings.GetVariableByName(name);
             };
             Assert.Equal("9", step("Increase", "9"));
@@ -236,8 +236,8 @@ namespace Outpost3D.Tests
             Assert.Equal("2,3,1", Text(Helper.ConvertPositionToGridPosition(new TV_3DVECTOR(130, 200, 70), true)));
             Assert.Equal("128,3,64", Text(Helper.ConvertGridPositionToPosition(new TV_3DVECTOR(2, 3, 1), false)));
             Assert.Equal("128,192,64", Text(Helper.ConvertGridPositionToPosition(new TV_3DVECTOR(2, 3, 1), true)));
-            Assert.Equal("128,7.5,64", Text(Helper.NormilizePosition(new TV_3DVECTOR(191.9f, 7.5f, 127.5f), false)));
-            Assert.Equal("128,64,64", Text(Helper.NormilizePosition(new TV_3DVECTOR(191.9f, 70f, 127.5f), true)));
+            Assert.Equal("128,7.5,64", Text(Helper.NormalizePosition(new TV_3DVECTOR(191.9f, 7.5f, 127.5f), false)));
+            Assert.Equal("128,64,64", Text(Helper.NormalizePosition(new TV_3DVECTOR(191.9f, 70f, 127.5f), true)));
         }
 
         [Fact]
@@ -268,7 +268,7 @@ namespace Outpost3D.Tests
             {
                 path.AddPathNode(node);
             }
-            return JobTests.Nodes(Helper.MinimizePath(path));
+            return PlayerTests.Nodes(Helper.MinimizePath(path));
         }
 
         [Theory]
@@ -297,11 +297,11 @@ namespace Outpost3D.Tests
             using (GameFolder folder = new GameFolder())
             {
                 AIHandler ai = new AIHandler();
-                ai.GreateGraph(GridMap("Round.ai", 10, 10), folder.Path);
+                ai.CreateGraph(GridMap("Round.ai", 10, 10), folder.Path);
                 // Two cells wide over z 0..8: only row 9 is open.
                 ai.MakeInaccessible(new TV_3DVECTOR(4 * 64, 0, 0), new TV_2DVECTOR(2, 9));
 
-                TVPath path = ai.GetPath(JobTests.Centre(1, 1), JobTests.Centre(8, 1), false);
+                TVPath path = ai.GetPath(PlayerTests.Centre(1, 1), PlayerTests.Centre(8, 1), false);
                 List<TV_3DVECTOR> cells = Enumerable.Range(0, path.GetNodeCount()).Select(i => Helper.ConvertPositionToGridPosition(path.GetNode(i), false)).ToList();
                 Assert.Equal("8,0,1", Text(cells.Last()));
                 Assert.DoesNotContain(cells, c => c.x >= 4 && c.x <= 5 && c.z <= 8);
@@ -317,14 +317,14 @@ namespace Outpost3D.Tests
                 MapBO first = GridMap("Saved.ai", 6, 6);
                 first.Nodes.RemoveAll(n => n.x >= 2 && n.x <= 3 && n.z < 5);
                 AIHandler builder = new AIHandler();
-                int count = builder.GreateGraph(first, folder.Path);
-                string[] built = JobTests.Nodes(builder.GetPath(JobTests.Centre(0, 0), JobTests.Centre(5, 0), false));
+                int count = builder.CreateGraph(first, folder.Path);
+                string[] built = PlayerTests.Nodes(builder.GetPath(PlayerTests.Centre(0, 0), PlayerTests.Centre(5, 0), false));
                 Assert.True(File.Exists(folder.File("Maps", "AI", "Saved.ai")));
 
                 // No nodes of its own: the graph can only come from the saved file.
                 AIHandler loader = new AIHandler();
-                Assert.Equal(count, loader.GreateGraph(GridMap("Saved.ai", 0, 0), folder.Path));
-                Assert.Equal(built, JobTests.Nodes(loader.GetPath(JobTests.Centre(0, 0), JobTests.Centre(5, 0), false)));
+                Assert.Equal(count, loader.CreateGraph(GridMap("Saved.ai", 0, 0), folder.Path));
+                Assert.Equal(built, PlayerTests.Nodes(loader.GetPath(PlayerTests.Centre(0, 0), PlayerTests.Centre(5, 0), false)));
             }
         }
 
@@ -409,11 +409,11 @@ namespace Outpost3D.Tests
                     ImageBO image = c as ImageBO;
                     if (box != null)
                     {
-                        textures.AddRange(new[] { box.ChekcedTextureName, box.UnchekcedTextureName });
+                        textures.AddRange(new[] { box.CheckedTextureName, box.UncheckedTextureName });
                     }
                     if (radio != null)
                     {
-                        textures.AddRange(new[] { radio.ChekcedTextureName, radio.UnchekcedTextureName });
+                        textures.AddRange(new[] { radio.CheckedTextureName, radio.UncheckedTextureName });
                     }
                     if (image != null)
                     {
@@ -430,7 +430,7 @@ namespace Outpost3D.Tests
 
         private static void Run(GameHarness g, string command, string p1, string p2, string p3 = null, string p4 = null)
         {
-            g.GISS.DoEventCommad(Event(command, p1, p2, p3, p4), g.State, g.Info, g.Settings, g.Interfaces, g.Mods);
+            g.GISS.DoEventCommand(Event(command, p1, p2, p3, p4), g.State, g.Info, g.Settings, g.Interfaces, g.Mods);
         }
 
         private static EventBO Event(string command, string p1, string p2, string p3, string p4 = null)
@@ -451,7 +451,7 @@ namespace Outpost3D.Tests
 
         private static string Text(TV_3DVECTOR v)
         {
-            return JobTests.Text(v);
+            return PlayerTests.Text(v);
         }
     }
 }

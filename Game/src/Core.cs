@@ -34,7 +34,7 @@ namespace Game
             CONST_TV_MULTISAMPLE_TYPE Multisample = Helper.GetAntialiasingConstant(GameSettings.Antialiasing);
             _TV.SetAntialiasing(Multisample != CONST_TV_MULTISAMPLE_TYPE.TV_MULTISAMPLE_NONE, Multisample);
             _TV.Init3DWindowed(Handle, true);
-            _TV.SetAngleSystem(Helper.GetAngleSystem(GameSettings.AngelSystem));
+            _TV.SetAngleSystem(Helper.GetAngleSystem(GameSettings.AngleSystem));
             _TV.SetWatermarkParameters(Helper.GetWatermarkPosition(GameSettings.WatermarkPosition), 0.5f);
 
             _Scene = new TVScene();

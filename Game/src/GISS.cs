@@ -53,7 +53,7 @@ namespace Game
                 InterfaceComponentBO _InterfaceComponent = (InterfaceComponentBO)_Interface.lstComponents[i];
 
                 // A component is drawn only if it and its parent panel are both visible.
-                if (_InterfaceComponent.Visible && _Interface.GetComponentPartentVisibility(_InterfaceComponent.ParentPanelID))
+                if (_InterfaceComponent.Visible && _Interface.GetComponentParentVisibility(_InterfaceComponent.ParentPanelID))
                 {
                     this.DrawComponent2D(_Core, _InterfaceHandler, _InputHandler, _TextureHandler, ScreenSize, _Interface, _InterfaceComponent);
                 }
@@ -64,7 +64,7 @@ namespace Game
         {
             // Positions must be worked out before the style is chosen, because the hover check
             // reads vecStart and vecEnd.
-            this.CalcuateComponent2DVectors(ScreenSize, _InterfaceComponent, _Interface);
+            this.CalculateComponent2DVectors(ScreenSize, _InterfaceComponent, _Interface);
             this.ChooseComponentStyle(_Core, _InterfaceComponent, _InterfaceHandler, _InputHandler);
 
             float ComponentWidth = _InterfaceComponent.Width;
@@ -150,9 +150,9 @@ namespace Game
             // CheckListItemEvents must use the same measurement so clicks match the highlight
             // rows.
             float ItemHeight = this.GetTextHeight(_Core, "abc", this.UseStyle.Font.ID);
-            this.CalcuateComponentTextVectors(ScreenSize, _List, _Interface, "abc", "left", this.GetTextWidth(_Core, "abc", this.UseStyle.Font.ID), this.GetTextHeight(_Core, "abc", this.UseStyle.Font.ID));
+            this.CalculateComponentTextVectors(ScreenSize, _List, _Interface, "abc", "left", this.GetTextWidth(_Core, "abc", this.UseStyle.Font.ID), this.GetTextHeight(_Core, "abc", this.UseStyle.Font.ID));
             // vecEnd is recomputed because the text-vector call only sets vecStart.
-            this.vecEnd = this.CalcuateComponentEndPosition(ScreenSize, _List, _Interface);
+            this.vecEnd = this.CalculateComponentEndPosition(ScreenSize, _List, _Interface);
             for (int x = 0; x < _List.lstItems.Count; x++)
             {
                 if (_List.lstItems[x].Selected)
@@ -174,11 +174,11 @@ namespace Game
             {
                 // The radio-button glyph has a fixed size of 13 by 12 pixels, placed at the
                 // component's start.
-                _Core.ScreenTv.Draw_Texture(_TextureHandler.lstTextureCollection_Interface[0].GetTextureByName(_RadioButton.ChekcedTextureName), this.vecStart.x, this.vecStart.y, this.vecStart.x + 13, this.vecStart.y + 12);
+                _Core.ScreenTv.Draw_Texture(_TextureHandler.lstTextureCollection_Interface[0].GetTextureByName(_RadioButton.CheckedTextureName), this.vecStart.x, this.vecStart.y, this.vecStart.x + 13, this.vecStart.y + 12);
             }
             else
             {
-                _Core.ScreenTv.Draw_Texture(_TextureHandler.lstTextureCollection_Interface[0].GetTextureByName(_RadioButton.UnchekcedTextureName), this.vecStart.x, this.vecStart.y, this.vecStart.x + 13, this.vecStart.y + 12);
+                _Core.ScreenTv.Draw_Texture(_TextureHandler.lstTextureCollection_Interface[0].GetTextureByName(_RadioButton.UncheckedTextureName), this.vecStart.x, this.vecStart.y, this.vecStart.x + 13, this.vecStart.y + 12);
             }
         }
 
@@ -187,11 +187,11 @@ namespace Game
             if (_CheckBox.Selected)
             {
                 // The checkbox glyph is a fixed 13 by 13 pixels.
-                _Core.ScreenTv.Draw_Texture(_TextureHandler.lstTextureCollection_Interface[0].GetTextureByName(_CheckBox.ChekcedTextureName), this.vecStart.x, this.vecStart.y, this.vecStart.x + 13, this.vecStart.y + 13);
+                _Core.ScreenTv.Draw_Texture(_TextureHandler.lstTextureCollection_Interface[0].GetTextureByName(_CheckBox.CheckedTextureName), this.vecStart.x, this.vecStart.y, this.vecStart.x + 13, this.vecStart.y + 13);
             }
             else
             {
-                _Core.ScreenTv.Draw_Texture(_TextureHandler.lstTextureCollection_Interface[0].GetTextureByName(_CheckBox.UnchekcedTextureName), this.vecStart.x, this.vecStart.y, this.vecStart.x + 13, this.vecStart.y + 13);
+                _Core.ScreenTv.Draw_Texture(_TextureHandler.lstTextureCollection_Interface[0].GetTextureByName(_CheckBox.UncheckedTextureName), this.vecStart.x, this.vecStart.y, this.vecStart.x + 13, this.vecStart.y + 13);
             }
         }
 
@@ -203,7 +203,7 @@ namespace Game
         {
             if (_InterfaceComponent is ButtonBO)
             {
-                // The hover test uses vecStart and vecEnd, which CalcuateComponent2DVectors must
+                // The hover test uses vecStart and vecEnd, which CalculateComponent2DVectors must
                 // set for this component before this call.
                 if (this.CheckIsOverButton(this.vecStart.x, this.vecStart.y, this.vecEnd.x, this.vecEnd.y, _InputHandler.MX, _InputHandler.MY))
                 {
@@ -220,13 +220,13 @@ namespace Game
             }
         }
 
-        private void CalcuateComponent2DVectors(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface)
+        private void CalculateComponent2DVectors(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface)
         {
-            this.vecStart = this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface);
-            this.vecEnd = this.CalcuateComponentEndPosition(ScreenSize, _InterfaceComponent, _Interface);
+            this.vecStart = this.CalculateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface);
+            this.vecEnd = this.CalculateComponentEndPosition(ScreenSize, _InterfaceComponent, _Interface);
         }
 
-        private TV_2DVECTOR CalcuateComponentStartPosition(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface)
+        private TV_2DVECTOR CalculateComponentStartPosition(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface)
         {
             TV_2DVECTOR ComponentStartPosition = new TV_2DVECTOR();
             TV_2DVECTOR ParentStartPosition = new TV_2DVECTOR();
@@ -244,8 +244,8 @@ namespace Game
                 // Positions are resolved by recursion up the parent chain, each level computing
                 // both the start and the end of its parent again. Deep nesting therefore costs
                 // more at each level, and a cycle in the parent IDs would never end.
-                ParentStartPosition = this.CalcuateComponentStartPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface);
-                ParentEndPosition = this.CalcuateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface);
+                ParentStartPosition = this.CalculateComponentStartPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface);
+                ParentEndPosition = this.CalculateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface);
             }
 
             // Alignment strings are compared exactly and are case sensitive. Any other value
@@ -287,7 +287,7 @@ namespace Game
         /// <summary>
         /// A Width or Height of -1 means the component fills the available space.
         /// </summary>
-        private TV_2DVECTOR CalcuateComponentEndPosition(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface)
+        private TV_2DVECTOR CalculateComponentEndPosition(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface)
         {
             float ComponentWidth = _InterfaceComponent.Width;
             if (ComponentWidth == -1)
@@ -302,7 +302,7 @@ namespace Game
                 {
                     // A nested component set to fill reaches its parent's right edge less its
                     // right margin.
-                    ComponentWidth = this.CalcuateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface).x - _InterfaceComponent.RightMargin - this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).x;
+                    ComponentWidth = this.CalculateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface).x - _InterfaceComponent.RightMargin - this.CalculateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).x;
                 }
             }
             float ComponentHeight = _InterfaceComponent.Height;
@@ -316,13 +316,13 @@ namespace Game
                 {
                     // The height runs from the child's start down to the parent's bottom edge
                     // less the bottom margin.
-                    ComponentHeight = this.CalcuateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface).y - _InterfaceComponent.BottomMargin - this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).y;
+                    ComponentHeight = this.CalculateComponentEndPosition(ScreenSize, _Interface.GetComponentParent(_InterfaceComponent.ParentPanelID), _Interface).y - _InterfaceComponent.BottomMargin - this.CalculateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).y;
                 }
             }
 
             // The start position is computed twice here, each time recursing through the parents
             // again.
-            return new TV_2DVECTOR(this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).x + ComponentWidth, this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).y + ComponentHeight);
+            return new TV_2DVECTOR(this.CalculateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).x + ComponentWidth, this.CalculateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface).y + ComponentHeight);
         }
         #endregion
 
@@ -380,25 +380,25 @@ namespace Game
 
         private void DrawButtonText(Core _Core, InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InterfaceBO _Interface, ButtonBO _Button)
         {
-            if (_Button.Visible && _Interface.GetComponentPartentVisibility(_Button.ParentPanelID))
+            if (_Button.Visible && _Interface.GetComponentParentVisibility(_Button.ParentPanelID))
             {
                 // Button text always uses the normal style, even while the pointer is over the
                 // button and the background uses StyleHover.
                 this.UseStyle = _InterfaceHandler.GetStyleByName(_Button.Style);
 
                 TV_COLOR color = this.UseStyle.TextColor;
-                this.CalcuateComponentTextVectors(ScreenSize, _Button, _Interface, _Button.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _Button.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _Button.Text, this.UseStyle.Font.ID));
+                this.CalculateComponentTextVectors(ScreenSize, _Button, _Interface, _Button.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _Button.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _Button.Text, this.UseStyle.Font.ID));
                 _Core.ScreenText.NormalFont_DrawText(_Button.Text, this.vecStart.x, this.vecStart.y, _Core.Globals.RGBA(color.r, color.g, color.b,color.a), this.UseStyle.Font.ID);
             }
         }
 
         private void DrawRadioButtonText(Core _Core, InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InterfaceBO _Interface, RadioButtonBO _RadioButton)
         {
-            if (_RadioButton.Visible && _Interface.GetComponentPartentVisibility(_RadioButton.ParentPanelID))
+            if (_RadioButton.Visible && _Interface.GetComponentParentVisibility(_RadioButton.ParentPanelID))
             {
                 this.UseStyle = _InterfaceHandler.GetStyleByName(_RadioButton.Style);
                 TV_COLOR color = this.UseStyle.TextColor;
-                this.CalcuateComponentTextVectors(ScreenSize, _RadioButton, _Interface, _RadioButton.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _RadioButton.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _RadioButton.Text, this.UseStyle.Font.ID));
+                this.CalculateComponentTextVectors(ScreenSize, _RadioButton, _Interface, _RadioButton.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _RadioButton.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _RadioButton.Text, this.UseStyle.Font.ID));
                 // The label starts 20 pixels to the right so it clears the 13-pixel glyph drawn at
                 // the same start.
                 _Core.ScreenText.NormalFont_DrawText(_RadioButton.Text, this.vecStart.x + 20, this.vecStart.y, _Core.Globals.RGBA(color.r, color.g, color.b,color.a), this.UseStyle.Font.ID);
@@ -407,43 +407,43 @@ namespace Game
 
         private void DrawCheckboxText(Core _Core, InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InterfaceBO _Interface, CheckboxBO _CheckBox)
         {
-            if (_CheckBox.Visible && _Interface.GetComponentPartentVisibility(_CheckBox.ParentPanelID))
+            if (_CheckBox.Visible && _Interface.GetComponentParentVisibility(_CheckBox.ParentPanelID))
             {
                 this.UseStyle = _InterfaceHandler.GetStyleByName(_CheckBox.Style);
                 TV_COLOR color = this.UseStyle.TextColor;
-                this.CalcuateComponentTextVectors(ScreenSize, _CheckBox, _Interface, _CheckBox.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _CheckBox.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _CheckBox.Text, this.UseStyle.Font.ID));
+                this.CalculateComponentTextVectors(ScreenSize, _CheckBox, _Interface, _CheckBox.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _CheckBox.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _CheckBox.Text, this.UseStyle.Font.ID));
                 _Core.ScreenText.NormalFont_DrawText(_CheckBox.Text, this.vecStart.x + 20, this.vecStart.y, _Core.Globals.RGBA(color.r, color.g, color.b,color.a), this.UseStyle.Font.ID);
             }
         }
 
         private void DrawLabelText(Core _Core, InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InterfaceBO _Interface, LabelBO _Label)
         {
-            if (_Label.Visible && _Interface.GetComponentPartentVisibility(_Label.ParentPanelID))
+            if (_Label.Visible && _Interface.GetComponentParentVisibility(_Label.ParentPanelID))
             {
                 UseStyle = _InterfaceHandler.GetStyleByName(_Label.Style);
 
                 TV_COLOR color = this.UseStyle.TextColor;
-                this.CalcuateComponentTextVectors(ScreenSize, _Label, _Interface, _Label.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _Label.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _Label.Text, this.UseStyle.Font.ID));
+                this.CalculateComponentTextVectors(ScreenSize, _Label, _Interface, _Label.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _Label.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _Label.Text, this.UseStyle.Font.ID));
                 _Core.ScreenText.NormalFont_DrawText(_Label.Text, this.vecStart.x, this.vecStart.y, _Core.Globals.RGBA(color.r, color.g, color.b,color.a), this.UseStyle.Font.ID);
             }
         }
 
         private void DrawTextBoxText(Core _Core, InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InterfaceBO _Interface, TextBoxBO _TextBox)
         {
-            if (_TextBox.Visible && _Interface.GetComponentPartentVisibility(_TextBox.ParentPanelID))
+            if (_TextBox.Visible && _Interface.GetComponentParentVisibility(_TextBox.ParentPanelID))
             {
                 UseStyle = _InterfaceHandler.GetStyleByName(_TextBox.Style);
 
                 TV_COLOR color = this.UseStyle.TextColor;
-                this.CalcuateComponentTextVectors(ScreenSize, _TextBox, _Interface, _TextBox.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _TextBox.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _TextBox.Text, this.UseStyle.Font.ID));
+                this.CalculateComponentTextVectors(ScreenSize, _TextBox, _Interface, _TextBox.Text, this.UseStyle.TextAlignment, this.GetTextWidth(_Core, _TextBox.Text, this.UseStyle.Font.ID), this.GetTextHeight(_Core, _TextBox.Text, this.UseStyle.Font.ID));
                 // Wrapping writes the wrapped text back into the text box and sets a flag, so the
                 // work is done once rather than every frame. Anything that changes the text must
-                // clear TextIsWraped to have it wrapped again, as DoReplaceStringCommand does for
+                // clear TextIsWrapped to have it wrapped again, as DoReplaceStringCommand does for
                 // text boxes.
-                if (!_TextBox.TextIsWraped)
+                if (!_TextBox.TextIsWrapped)
                 {
                     _TextBox.Text = this.WordWrapText(_Core.ScreenText,_TextBox.Text, this.UseStyle.Font.ID, _TextBox.Width);
-                    _TextBox.TextIsWraped = true;
+                    _TextBox.TextIsWrapped = true;
                 }
                 _Core.ScreenText.NormalFont_DrawText(_TextBox.Text, this.vecStart.x + _TextBox.LeftPadding, this.vecStart.y + _TextBox.TopPadding, _Core.Globals.RGBA(color.r, color.g, color.b,color.a), this.UseStyle.Font.ID);
             }
@@ -451,7 +451,7 @@ namespace Game
 
         private void DrawListText(Core _Core, InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InterfaceBO _Interface, ListBO _List)
         {
-            if (_List.Visible && _Interface.GetComponentPartentVisibility(_List.ParentPanelID))
+            if (_List.Visible && _Interface.GetComponentParentVisibility(_List.ParentPanelID))
             {
                 this.UseStyle = _InterfaceHandler.GetStyleByName(_List.Style);
                 TV_COLOR TextColor = this.UseStyle.TextColor;
@@ -459,7 +459,7 @@ namespace Game
                 // An empty list draws no text, which also avoids reading lstItems[0].
                 if (_List.lstItems.Count > 0)
                 {
-                    this.CalcuateComponentTextVectors(ScreenSize, _List, _Interface, _List.lstItems[0].Text, "left", this.GetTextWidth(_Core, _List.lstItems[0].Text, UseStyle.Font.ID), this.GetTextHeight(_Core, _List.lstItems[0].Text, UseStyle.Font.ID));
+                    this.CalculateComponentTextVectors(ScreenSize, _List, _Interface, _List.lstItems[0].Text, "left", this.GetTextWidth(_Core, _List.lstItems[0].Text, UseStyle.Font.ID), this.GetTextHeight(_Core, _List.lstItems[0].Text, UseStyle.Font.ID));
                     // Every row uses the height of the first item's text. DrawList2D and the click
                     // test use "abc" instead, so the text and the highlights line up only when
                     // those heights agree.
@@ -495,10 +495,10 @@ namespace Game
         /// text inside the component's box. "left", or any other value, puts it at the component's
         /// top-left corner. The _Text argument is not used here. Only the measured sizes matter.
         /// </summary>
-        private void CalcuateComponentTextVectors(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface, string _Text, string _TextAlignment, float _TextWidth, float _TextHeight)
+        private void CalculateComponentTextVectors(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface, string _Text, string _TextAlignment, float _TextWidth, float _TextHeight)
         {
             float ComponentWidth = _InterfaceComponent.Width;
-            // Unlike CalcuateComponentEndPosition, a width or height of -1 here falls back to the
+            // Unlike CalculateComponentEndPosition, a width or height of -1 here falls back to the
             // full screen size with no margins removed. Centred text in such a component is
             // therefore centred on the screen's size.
             if (ComponentWidth == -1)
@@ -522,7 +522,7 @@ namespace Game
                 TextMargin.x = 0;
                 TextMargin.y = 0;
             }
-            this.vecStart = this.CalcuateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface);
+            this.vecStart = this.CalculateComponentStartPosition(ScreenSize, _InterfaceComponent, _Interface);
             this.vecStart.x = this.vecStart.x + TextMargin.x;
             this.vecStart.y = this.vecStart.y + TextMargin.y;
         }
@@ -531,7 +531,7 @@ namespace Game
         /// Places text from the parent's Alignment field and Position, adding a fixed inset of 5
         /// pixels on each axis.
         /// </summary>
-        private void CalcuateComponentListTextVectors(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface, string _Text)
+        private void CalculateComponentListTextVectors(TV_2DVECTOR ScreenSize, InterfaceComponentBO _InterfaceComponent, InterfaceBO _Interface, string _Text)
         {
             this.vecStart = new TV_2DVECTOR();
             if (_InterfaceComponent.ParentPanelID == "0" || _InterfaceComponent.ParentPanelID == "")
@@ -593,7 +593,7 @@ namespace Game
             if (_InterfaceComponent is ButtonBO)
             {
                 ButtonBO _Button = (ButtonBO)_InterfaceComponent;
-                if (_Button.Visible && _Interface.GetComponentPartentVisibility(_Button.ParentPanelID))
+                if (_Button.Visible && _Interface.GetComponentParentVisibility(_Button.ParentPanelID))
                 {
                     this.CheckButtonEvents(_InterfaceHandler, ScreenSize, _InputHandler, _GameStateBO, _GameInfo, _GameSettings, _Interface, _Button,_ModHandler);
                 }
@@ -601,7 +601,7 @@ namespace Game
             else if (_InterfaceComponent is RadioButtonBO)
             {
                 RadioButtonBO _RadioButton = (RadioButtonBO)_InterfaceComponent;
-                if (_RadioButton.Visible && _Interface.GetComponentPartentVisibility(_RadioButton.ParentPanelID))
+                if (_RadioButton.Visible && _Interface.GetComponentParentVisibility(_RadioButton.ParentPanelID))
                 {
                     this.CheckRadioButtonEvents(_InterfaceHandler, ScreenSize, _InputHandler, _GameStateBO, _GameInfo, _GameSettings, _Interface, _RadioButton,_ModHandler);
                 }
@@ -609,7 +609,7 @@ namespace Game
             else if (_InterfaceComponent is CheckboxBO)
             {
                 CheckboxBO _CheckBox = (CheckboxBO)_InterfaceComponent;
-                if (_CheckBox.Visible && _Interface.GetComponentPartentVisibility(_CheckBox.ParentPanelID))
+                if (_CheckBox.Visible && _Interface.GetComponentParentVisibility(_CheckBox.ParentPanelID))
                 {
                     this.CheckCheckBoxEvents(_InterfaceHandler, ScreenSize, _InputHandler, _GameStateBO, _GameInfo, _GameSettings, _Interface, _CheckBox,_ModHandler);
                 }
@@ -617,7 +617,7 @@ namespace Game
             else if (_InterfaceComponent is ListBO)
             {
                 ListBO _List = (ListBO)_InterfaceComponent;
-                if (_List.Visible && _Interface.GetComponentPartentVisibility(_List.ParentPanelID))
+                if (_List.Visible && _Interface.GetComponentParentVisibility(_List.ParentPanelID))
                 {
                     this.CheckListEvents(_Core, _InterfaceHandler, ScreenSize, _InputHandler, _GameStateBO, _GameInfo, _GameSettings, _Interface, _List,_ModHandler);
                 }
@@ -626,8 +626,8 @@ namespace Game
 
         private void CheckButtonEvents(InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InputHandler _InputHandler, GameStateBO _GameStateBO, GameInfoBO _GameInfo, GameSettingsBO _GameSettings, InterfaceBO _Interface, ButtonBO _Button, ModHandler _ModHandler)
         {
-            this.vecStart = this.CalcuateComponentStartPosition(ScreenSize, _Button, _Interface);
-            this.vecEnd = this.CalcuateComponentEndPosition(ScreenSize, _Button, _Interface);
+            this.vecStart = this.CalculateComponentStartPosition(ScreenSize, _Button, _Interface);
+            this.vecEnd = this.CalculateComponentEndPosition(ScreenSize, _Button, _Interface);
             this.IsOverButton = this.CheckIsOverButton(this.vecStart.x, this.vecStart.y, this.vecEnd.x, this.vecEnd.y, _InputHandler.MX, _InputHandler.MY);
 
             // A click counts only while button 1 is down and B1Pressed is still false. Once one
@@ -640,7 +640,7 @@ namespace Game
                 // from firing again.
                 for (int i = 0; i < _Button.lstEvents.Count; i++)
                 {
-                    this.DoEventCommad(_Button.lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler,_ModHandler);
+                    this.DoEventCommand(_Button.lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler,_ModHandler);
                 }
                 _InputHandler.B1Pressed = true;
             }
@@ -648,15 +648,15 @@ namespace Game
 
         private void CheckRadioButtonEvents(InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InputHandler _InputHandler, GameStateBO _GameStateBO, GameInfoBO _GameInfo, GameSettingsBO _GameSettings, InterfaceBO _Interface, RadioButtonBO _RadioButton, ModHandler _ModHandler)
         {
-            this.vecStart = this.CalcuateComponentStartPosition(ScreenSize, _RadioButton, _Interface);
-            this.vecEnd = this.CalcuateComponentEndPosition(ScreenSize, _RadioButton, _Interface);
+            this.vecStart = this.CalculateComponentStartPosition(ScreenSize, _RadioButton, _Interface);
+            this.vecEnd = this.CalculateComponentEndPosition(ScreenSize, _RadioButton, _Interface);
 
             this.IsOverButton = this.CheckIsOverButton(this.vecStart.x, this.vecStart.y, this.vecEnd.x, this.vecEnd.y, _InputHandler.MX, _InputHandler.MY);
             if (this.IsOverButton && _InputHandler.B1 && !_InputHandler.B1Pressed)
             {
                 for (int i = 0; i < _RadioButton.lstEvents.Count; i++)
                 {
-                    this.DoEventCommad(_RadioButton.lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler, _ModHandler);
+                    this.DoEventCommand(_RadioButton.lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler, _ModHandler);
                 }
                 _InputHandler.B1Pressed = true;
             }
@@ -664,15 +664,15 @@ namespace Game
 
         private void CheckCheckBoxEvents(InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InputHandler _InputHandler, GameStateBO _GameStateBO, GameInfoBO _GameInfo, GameSettingsBO _GameSettings, InterfaceBO _Interface, CheckboxBO _CheckBox, ModHandler _ModHandler)
         {
-            this.vecStart = this.CalcuateComponentStartPosition(ScreenSize, _CheckBox, _Interface);
-            this.vecEnd = this.CalcuateComponentEndPosition(ScreenSize, _CheckBox, _Interface);
+            this.vecStart = this.CalculateComponentStartPosition(ScreenSize, _CheckBox, _Interface);
+            this.vecEnd = this.CalculateComponentEndPosition(ScreenSize, _CheckBox, _Interface);
 
             this.IsOverButton = this.CheckIsOverButton(this.vecStart.x, this.vecStart.y, this.vecEnd.x, this.vecEnd.y, _InputHandler.MX, _InputHandler.MY);
             if (this.IsOverButton && _InputHandler.B1 && !_InputHandler.B1Pressed)
             {
                 for (int i = 0; i < _CheckBox.lstEvents.Count; i++)
                 {
-                    this.DoEventCommad(_CheckBox.lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler,_ModHandler);
+                    this.DoEventCommand(_CheckBox.lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler,_ModHandler);
                 }
                 _InputHandler.B1Pressed = true;
             }
@@ -680,8 +680,8 @@ namespace Game
 
         private void CheckListEvents(Core _Core, InterfaceHandler _InterfaceHandler, TV_2DVECTOR ScreenSize, InputHandler _InputHandler, GameStateBO _GameStateBO, GameInfoBO _GameInfo, GameSettingsBO _GameSettings, InterfaceBO _Interface, ListBO _List, ModHandler _ModHandler)
         {
-            this.vecStart = this.CalcuateComponentStartPosition(ScreenSize, _List, _Interface);
-            this.vecEnd = this.CalcuateComponentEndPosition(ScreenSize, _List, _Interface);
+            this.vecStart = this.CalculateComponentStartPosition(ScreenSize, _List, _Interface);
+            this.vecEnd = this.CalculateComponentEndPosition(ScreenSize, _List, _Interface);
 
             this.IsOverButton = this.CheckIsOverButton(this.vecStart.x, this.vecStart.y, this.vecEnd.x, this.vecEnd.y, _InputHandler.MX, _InputHandler.MY);
             if (this.IsOverButton && _InputHandler.B1 && !_InputHandler.B1Pressed)
@@ -691,7 +691,7 @@ namespace Game
                 this.CheckListItemEvents(_Core, _InterfaceHandler, ScreenSize, _InputHandler, _GameStateBO, _GameInfo, _GameSettings, _Interface, _List,_ModHandler);
                 for (int i = 0; i < _List.lstEvents.Count; i++)
                 {
-                    this.DoEventCommad(_List.lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler,_ModHandler);
+                    this.DoEventCommand(_List.lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler,_ModHandler);
                 }
                 _InputHandler.B1Pressed = true;
             }
@@ -708,8 +708,8 @@ namespace Game
                 // The item rectangle is measured with the height of the sample string "abc" in the
                 // current style's font. This matches DrawList2D, so hit areas line up with the
                 // highlight boxes.
-                this.CalcuateComponentTextVectors(ScreenSize, _List, _Interface, "abc", "left", this.GetTextWidth(_Core, "abc", UseStyle.Font.ID), this.GetTextHeight(_Core, "abc", UseStyle.Font.ID));
-                this.vecEnd = this.CalcuateComponentEndPosition(ScreenSize, _List, _Interface);
+                this.CalculateComponentTextVectors(ScreenSize, _List, _Interface, "abc", "left", this.GetTextWidth(_Core, "abc", UseStyle.Font.ID), this.GetTextHeight(_Core, "abc", UseStyle.Font.ID));
+                this.vecEnd = this.CalculateComponentEndPosition(ScreenSize, _List, _Interface);
 
                 // Each item's hit box reaches one pixel above and below its row. This closes the
                 // gap left by CheckIsOverButton's strict comparisons, but neighbouring rows
@@ -720,7 +720,7 @@ namespace Game
                 {
                     for (int i = 0; i < _List.lstItems[x].lstEvents.Count; i++)
                     {
-                        this.DoEventCommad(_List.lstItems[x].lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler, _ModHandler);
+                        this.DoEventCommand(_List.lstItems[x].lstEvents[i], _GameStateBO, _GameInfo, _GameSettings, _InterfaceHandler, _ModHandler);
                     }
                     if (_List.MultiSelect)
                     {
@@ -765,7 +765,7 @@ namespace Game
         /// Command names are matched exactly and are case sensitive. An unknown command does
         /// nothing.
         /// </summary>
-        public void DoEventCommad(EventBO Event, GameStateBO _GameStateBO, GameInfoBO _GameInfo, GameSettingsBO _GameSettings, InterfaceHandler _InterfaceHandler, ModHandler _ModHandler)
+        public void DoEventCommand(EventBO Event, GameStateBO _GameStateBO, GameInfoBO _GameInfo, GameSettingsBO _GameSettings, InterfaceHandler _InterfaceHandler, ModHandler _ModHandler)
         {
             switch (Event.Command)
             {
@@ -1087,7 +1087,7 @@ namespace Game
                     _InterfaceHandler.GetTextBoxByID(Event.Parameter2).Text = _InterfaceHandler.GetTextBoxByID(Event.Parameter2).Text.Replace(Event.Parameter3, ReplaceValue);
                     // Clearing the flag makes DrawTextBoxText wrap the replaced text on its next
                     // draw.
-                    _InterfaceHandler.GetTextBoxByID(Event.Parameter2).TextIsWraped = false;
+                    _InterfaceHandler.GetTextBoxByID(Event.Parameter2).TextIsWrapped = false;
                     break;
             }
         }
@@ -1107,7 +1107,7 @@ namespace Game
                     break;
                 case "textbox":
                     _InterfaceHandler.GetTextBoxByID(Event.Parameter2).Text = _InterfaceHandler.GetTextBoxByID(Event.Parameter2).OriginalText;
-                    _InterfaceHandler.GetTextBoxByID(Event.Parameter2).TextIsWraped = false;
+                    _InterfaceHandler.GetTextBoxByID(Event.Parameter2).TextIsWrapped = false;
                     break;
             }
         }
@@ -1148,11 +1148,11 @@ namespace Game
                     // unless it reads "True" or "False", ignoring case.
                     if (Event.Parameter3 == "GetValueFromCheckbox")
                     {
-                        _GameSettings.PlayIntroAviAtStarup = _InterfaceHandler.GetCheckBoxByID(Event.Parameter4).Selected;
+                        _GameSettings.PlayIntroAviAtStartup = _InterfaceHandler.GetCheckBoxByID(Event.Parameter4).Selected;
                     }
                     else
                     {
-                        _GameSettings.PlayIntroAviAtStarup = bool.Parse(Event.Parameter3);
+                        _GameSettings.PlayIntroAviAtStartup = bool.Parse(Event.Parameter3);
                     }
                     break;
                 case "computeroverlay":
@@ -1252,7 +1252,7 @@ namespace Game
         /// them with Environment.NewLine. Only spaces are break points. The result keeps each
         /// word's trailing space, so a wrapped line can end in a space.
         /// </summary>
-        public string WordWrapText(TVScreen2DText ScreenText,string sText, int iFontName, float fMaxWidth)
+        public string WordWrapText(TVScreen2DText ScreenText,string sText, int iFontID, float fMaxWidth)
         {
             string sLine = null;
             float TextWidth = 0;
@@ -1265,7 +1265,7 @@ namespace Game
             string sTemp = null;
             string[] separators = new string[] { "[*]" };
 
-            ScreenText.TextureFont_GetTextSize(sText, iFontName, ref TextWidth, ref TextHeight);
+            ScreenText.TextureFont_GetTextSize(sText, iFontID, ref TextWidth, ref TextHeight);
 
             // Text that already fits is returned unchanged, so it gains no line breaks.
             if (Convert.ToInt64(TextWidth) <= fMaxWidth)
@@ -1284,7 +1284,7 @@ namespace Game
                 while (x <= UBound)
                 {
                     sTemp = sWord + lines[x];
-                    ScreenText.TextureFont_GetTextSize(sTemp, iFontName, ref TextWidth, ref TextHeight);
+                    ScreenText.TextureFont_GetTextSize(sTemp, iFontID, ref TextWidth, ref TextHeight);
 
                     // A line that is still empty always takes the next word, even one wider than
                     // fMaxWidth. Without this, an overlong word would never fit and the loop would

@@ -66,7 +66,7 @@ namespace Outpost3D
         /// Holds the last path requested by a click. Draw3D draws it every in-game frame while it
         /// is not null.
         /// </summary>
-        TVPath tmpPath;
+        TVPath _ClickedPath;
         #endregion
 
         #region "Initialize Methods"
@@ -249,7 +249,7 @@ namespace Outpost3D
                 // the camera is put back at the origin with zero rotation.
                 if (_ResetMainMenu)
                 {
-                    _AtmosphereHandler.DisableFod();
+                    _AtmosphereHandler.DisableFog();
                     _CameraHandler.Camera.SetPosition(0f, 0f, 0f);
                     _CameraHandler.Camera.SetRotation(0f, 0f, 0f);
                     _ResetMainMenu = false;
@@ -283,7 +283,7 @@ namespace Outpost3D
                         // Nodes are placed against the loaded landscape before the graph is built,
                         // and the structure and unit loaders below receive this AI handler.
                         _AIHandler.PlaceNodes(_MapHandler.GetCurrentMap(), _LandscapeHandler);
-                        _AIHandler.GreateGraph(_MapHandler.GetCurrentMap(), _GamePath);
+                        _AIHandler.CreateGraph(_MapHandler.GetCurrentMap(), _GamePath);
 
                         // Makes the next menu pass undo the in-game fog and camera position.
                         _ResetMainMenu = true;
@@ -292,7 +292,7 @@ namespace Outpost3D
                         _StructureHandler.LoadStartStructures(_GamePath, _MapHandler.GetCurrentMap(), _Core, _MaterialHandler, _AIHandler, _GameSettings);
 
                         _UnitHandler.LoadTemplates(_GamePath, _GameSettings.StartUpModFile, _Core, _MaterialHandler);
-                        _UnitHandler.LoadStartStructures(_GamePath, _MapHandler.GetCurrentMap(), _Core, _MaterialHandler, _AIHandler, _GameSettings);
+                        _UnitHandler.LoadStartUnits(_GamePath, _MapHandler.GetCurrentMap(), _Core, _MaterialHandler, _AIHandler, _GameSettings);
                     }
                 }
                 else
@@ -310,11 +310,11 @@ namespace Outpost3D
                         // The target is the landscape collision point after normalisation, shifted
                         // by half a grid cell on x and z. For example, a normalised x of 40 with
                         // HalfGridSize 4 gives a target x of 44.
-                        TV_3DVECTOR _Position = Helper.NormilizePosition(_InputHandler.CollResLand.GetCollisionImpact(), false);
+                        TV_3DVECTOR _Position = Helper.NormalizePosition(_InputHandler.CollResLand.GetCollisionImpact(), false);
 
                         // The path runs from the camera origin to the target, and it is kept in
-                        // tmpPath for Draw3D to show.
-                        tmpPath = _AIHandler.GetPath(
+                        // _ClickedPath for Draw3D to show.
+                        _ClickedPath = _AIHandler.GetPath(
                             _CameraHandler.CameraOrigin,
                             new TV_3DVECTOR(_Position.x + Common.HalfGridSize(), 0f, _Position.z + Common.HalfGridSize()),
                             true
@@ -347,20 +347,20 @@ namespace Outpost3D
                 _UnitHandler.Render();
                 _ObjectHandler.Render();
 
-                if (tmpPath != null)
+                if (_ClickedPath != null)
                 {
                     // Draws one segment between each pair of neighbouring nodes, raised 1 unit
                     // above the ground. Stopping at count minus one keeps i + 1 in range: 5 nodes
                     // give 4 segments, and 0 or 1 nodes give none.
-                    for (int i = 0; i < tmpPath.GetNodeCount() - 1; i++)
+                    for (int i = 0; i < _ClickedPath.GetNodeCount() - 1; i++)
                     {
-                        _Core.ScreenTv.Draw_Line3D(tmpPath.GetNode(i).x, _LandscapeHandler.Landscape.GetHeight(tmpPath.GetNode(i).x, tmpPath.GetNode(i).z) + 1f, tmpPath.GetNode(i).z, tmpPath.GetNode(i + 1).x, _LandscapeHandler.Landscape.GetHeight(tmpPath.GetNode(i + 1).x, tmpPath.GetNode(i + 1).z) + 1f, tmpPath.GetNode(i + 1).z);
+                        _Core.ScreenTv.Draw_Line3D(_ClickedPath.GetNode(i).x, _LandscapeHandler.Landscape.GetHeight(_ClickedPath.GetNode(i).x, _ClickedPath.GetNode(i).z) + 1f, _ClickedPath.GetNode(i).z, _ClickedPath.GetNode(i + 1).x, _LandscapeHandler.Landscape.GetHeight(_ClickedPath.GetNode(i + 1).x, _ClickedPath.GetNode(i + 1).z) + 1f, _ClickedPath.GetNode(i + 1).z);
                     }
                     // Draws a green upright line at each node, from 2 units above the ground up to
                     // one grid size above it.
-                    for (int i = 0; i < tmpPath.GetNodeCount(); i++)
+                    for (int i = 0; i < _ClickedPath.GetNodeCount(); i++)
                     {
-                        _Core.ScreenTv.Draw_Line3D(tmpPath.GetNode(i).x, _LandscapeHandler.Landscape.GetHeight(tmpPath.GetNode(i).x, tmpPath.GetNode(i).z) + 2f, tmpPath.GetNode(i).z, tmpPath.GetNode(i).x, _LandscapeHandler.Landscape.GetHeight(tmpPath.GetNode(i).x, tmpPath.GetNode(i).z) + Common.GridSize(), tmpPath.GetNode(i).z, _Core.Globals.RGBA(0f, 1f, 0f, 1f));
+                        _Core.ScreenTv.Draw_Line3D(_ClickedPath.GetNode(i).x, _LandscapeHandler.Landscape.GetHeight(_ClickedPath.GetNode(i).x, _ClickedPath.GetNode(i).z) + 2f, _ClickedPath.GetNode(i).z, _ClickedPath.GetNode(i).x, _LandscapeHandler.Landscape.GetHeight(_ClickedPath.GetNode(i).x, _ClickedPath.GetNode(i).z) + Common.GridSize(), _ClickedPath.GetNode(i).z, _Core.Globals.RGBA(0f, 1f, 0f, 1f));
                     }
                 }
             }

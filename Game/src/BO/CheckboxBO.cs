@@ -11,12 +11,8 @@ namespace Game.BO
         /// outside this class.
         /// </summary>
         int _Group;
-        /// <summary>
-        /// The property names keep this spelling, so any lookup or binding by name must use it
-        /// exactly.
-        /// </summary>
-        string _UnchekcedTextureName;
-        string _ChekcedTextureName;
+        string _UncheckedTextureName;
+        string _CheckedTextureName;
 
         /// <summary>
         /// Events attached to this checkbox, filled by callers.
@@ -32,15 +28,15 @@ namespace Game.BO
             get { return _Group; }
             set { _Group = value; }
         }
-        public string ChekcedTextureName
+        public string CheckedTextureName
         {
-            get { return _ChekcedTextureName; }
-            set { _ChekcedTextureName = value; }
+            get { return _CheckedTextureName; }
+            set { _CheckedTextureName = value; }
         }
-        public string UnchekcedTextureName
+        public string UncheckedTextureName
         {
-            get { return _UnchekcedTextureName; }
-            set { _UnchekcedTextureName = value; }
+            get { return _UncheckedTextureName; }
+            set { _UncheckedTextureName = value; }
         }
         public string Text
         {

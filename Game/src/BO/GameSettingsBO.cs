@@ -15,10 +15,10 @@ namespace Game.BO
     {
         private string _StartUpPath;
         private TV_2DVECTOR _ScreenSize;
-        private string _AngelSystem;
+        private string _AngleSystem;
         private string _WatermarkPosition;
         private string _RenderMode;
-        private int _LODSwitchDistace;
+        private int _LODSwitchDistance;
         private bool _WindowedMode;
         private int _Antialiasing;
         private int _GameSpeed;
@@ -30,7 +30,7 @@ namespace Game.BO
         private bool _ComputerOverlay;
         private bool _UnitShadows;
         private bool _StructureShadows;
-        private bool _PlayIntroAviAtStarup;
+        private bool _PlayIntroAviAtStartup;
         private bool _ShowCompletedObjectives;
         private string _StartUpModFile;
 
@@ -75,7 +75,7 @@ namespace Game.BO
                     return _StructureShadows.ToString();
 
                 case "playintroaviatstarup":
-                    return _PlayIntroAviAtStarup.ToString();
+                    return _PlayIntroAviAtStartup.ToString();
                 case "showcompletedobjectives":
                     return _ShowCompletedObjectives.ToString();
 
@@ -112,19 +112,19 @@ namespace Game.BO
                 {
                     // Item returns null when the element is absent, and the InnerText access then
                     // throws, which ends in the catch and a false result.
-                    _AngelSystem = _XmlNode.SelectNodes(_Path + "/AngleSystem").Item(_Count).InnerText;
+                    _AngleSystem = _XmlNode.SelectNodes(_Path + "/AngleSystem").Item(_Count).InnerText;
                     _WatermarkPosition = _XmlNode.SelectNodes(_Path + "/WatermarkPosition").Item(_Count).InnerText;
                     _RenderMode = _XmlNode.SelectNodes(_Path + "/RenderMode").Item(_Count).InnerText;
 
                     // The element name keeps the spelling "LODSwitchDistace"; it must match the
                     // file exactly.
-                    _LODSwitchDistace = int.Parse(_XmlNode.SelectNodes(_Path + "/LODSwitchDistace").Item(_Count).InnerText);
+                    _LODSwitchDistance = int.Parse(_XmlNode.SelectNodes(_Path + "/LODSwitchDistace").Item(_Count).InnerText);
                     //Error prevention when user sets a too low LOD distance
-                    if (_LODSwitchDistace < 1250)
+                    if (_LODSwitchDistance < 1250)
                     {
                         // Clamped to a floor of 1250, so a file value of 300 loads as 1250 while
                         // 2000 is kept. Values set later through the property are not clamped.
-                        _LODSwitchDistace = 1250;   
+                        _LODSwitchDistance = 1250;   
                     }
                 }
 
@@ -145,7 +145,7 @@ namespace Game.BO
                     _ComputerOverlay = bool.Parse(_XmlNode.SelectNodes(_Path + "/ComputerOverlay").Item(_Count).InnerText);
                     _UnitShadows = bool.Parse(_XmlNode.SelectNodes(_Path + "/UnitShadows").Item(_Count).InnerText);
                     _StructureShadows = bool.Parse(_XmlNode.SelectNodes(_Path + "/StructureShadows").Item(_Count).InnerText);
-                    _PlayIntroAviAtStarup = bool.Parse(_XmlNode.SelectNodes(_Path + "/PlayIntroAviAtStarup").Item(_Count).InnerText);
+                    _PlayIntroAviAtStartup = bool.Parse(_XmlNode.SelectNodes(_Path + "/PlayIntroAviAtStarup").Item(_Count).InnerText);
                     _ShowCompletedObjectives = bool.Parse(_XmlNode.SelectNodes(_Path + "/ShowCompletedObjectives").Item(_Count).InnerText);
                 }
                 
@@ -177,10 +177,10 @@ namespace Game.BO
             _FileWriter.WriteLine("<Settings>");
 
             _FileWriter.WriteLine("\t<Core>");
-            _FileWriter.WriteLine("\t\t<AngleSystem>" + SecurityElement.Escape(_AngelSystem) + "</AngleSystem>");
+            _FileWriter.WriteLine("\t\t<AngleSystem>" + SecurityElement.Escape(_AngleSystem) + "</AngleSystem>");
             _FileWriter.WriteLine("\t\t<WatermarkPosition>" + SecurityElement.Escape(_WatermarkPosition) + "</WatermarkPosition>");
             _FileWriter.WriteLine("\t\t<RenderMode>" + SecurityElement.Escape(_RenderMode) + "</RenderMode>");
-            _FileWriter.WriteLine("\t\t<LODSwitchDistace>" + _LODSwitchDistace + "</LODSwitchDistace>");
+            _FileWriter.WriteLine("\t\t<LODSwitchDistace>" + _LODSwitchDistance + "</LODSwitchDistace>");
             _FileWriter.WriteLine("\t</Core>");
 
             _FileWriter.WriteLine("\t<User>");
@@ -197,7 +197,7 @@ namespace Game.BO
             _FileWriter.WriteLine("\t\t<ComputerOverlay>" + _ComputerOverlay + "</ComputerOverlay>");
             _FileWriter.WriteLine("\t\t<UnitShadows>" + _UnitShadows + "</UnitShadows>");
             _FileWriter.WriteLine("\t\t<StructureShadows>" + _StructureShadows + "</StructureShadows>");
-            _FileWriter.WriteLine("\t\t<PlayIntroAviAtStarup>" + _PlayIntroAviAtStarup + "</PlayIntroAviAtStarup>");
+            _FileWriter.WriteLine("\t\t<PlayIntroAviAtStarup>" + _PlayIntroAviAtStartup + "</PlayIntroAviAtStarup>");
             _FileWriter.WriteLine("\t\t<ShowCompletedObjectives>" + _ShowCompletedObjectives + "</ShowCompletedObjectives>");
             _FileWriter.WriteLine("\t</User>");            
             
@@ -222,10 +222,10 @@ namespace Game.BO
             get { return _Volume; }
             set { _Volume = value; }
         }
-        public int LODSwitchDistace
+        public int LODSwitchDistance
         {
-            get { return _LODSwitchDistace; }
-            set { _LODSwitchDistace = value; }
+            get { return _LODSwitchDistance; }
+            set { _LODSwitchDistance = value; }
         }
         public int ScrollSpeed
         {
@@ -252,10 +252,10 @@ namespace Game.BO
             get { return _RenderMode; }
             set { _RenderMode = value; }
         }
-        public string AngelSystem
+        public string AngleSystem
         {
-            get { return _AngelSystem; }
-            set { _AngelSystem = value; }
+            get { return _AngleSystem; }
+            set { _AngleSystem = value; }
         }
         public bool WindowedMode
         { 
@@ -306,10 +306,10 @@ namespace Game.BO
             get { return _StructureShadows; }
             set { _StructureShadows = value; }
         }
-        public bool PlayIntroAviAtStarup
+        public bool PlayIntroAviAtStartup
         {
-            get { return _PlayIntroAviAtStarup; }
-            set { _PlayIntroAviAtStarup = value; }
+            get { return _PlayIntroAviAtStartup; }
+            set { _PlayIntroAviAtStartup = value; }
         }
         public bool ShowCompletedObjectives
         {

@@ -56,7 +56,7 @@ namespace Game.BO
             return null;
         }
 
-        public bool GetComponentPartentVisibility(string ID)
+        public bool GetComponentParentVisibility(string ID)
         {
             //Iterate through components
             for (int I = 0; I < lstComponents.Count; I++)

@@ -19,8 +19,8 @@ namespace Game.BO
         /// The texture names are stored with their file extension already removed when loaded from
         /// an interface file.
         /// </summary>
-        private String _UnchekcedTextureName;
-        private String _ChekcedTextureName;
+        private String _UncheckedTextureName;
+        private String _CheckedTextureName;
 
         public List<EventBO> lstEvents = new List<EventBO>();
 
@@ -40,16 +40,16 @@ namespace Game.BO
             set { _Group = value; }
         }
 
-        public String ChekcedTextureName
+        public String CheckedTextureName
         {
-            get { return _ChekcedTextureName; }
-            set { _ChekcedTextureName = value; }
+            get { return _CheckedTextureName; }
+            set { _CheckedTextureName = value; }
         }
 
-        public String UnchekcedTextureName
+        public String UncheckedTextureName
         {
-            get { return _UnchekcedTextureName; }
-            set { _UnchekcedTextureName = value; }
+            get { return _UncheckedTextureName; }
+            set { _UncheckedTextureName = value; }
         }
 
         public String Text

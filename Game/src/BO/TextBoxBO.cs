@@ -12,7 +12,7 @@ namespace Game.BO
         private String _OriginalText;
         private String _Text;     
 
-        private Boolean _TextIsWraped;
+        private Boolean _TextIsWrapped;
 
 
         public TextBoxBO()
@@ -30,10 +30,10 @@ namespace Game.BO
             get { return _Text; }
             set { _Text = value; }
         }
-        public Boolean TextIsWraped
+        public Boolean TextIsWrapped
         {
-            get { return _TextIsWraped; }
-            set { _TextIsWraped = value; }
+            get { return _TextIsWrapped; }
+            set { _TextIsWrapped = value; }
         }
     }
 }

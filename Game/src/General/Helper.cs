@@ -316,7 +316,7 @@ namespace Game.General
         /// Snaps a position down to its grid cell and back to world units; x and z are truncated
         /// toward zero, so with a grid size of 10, 27 becomes 20 and -27 becomes -20.
         /// </summary>
-        public static TV_3DVECTOR NormilizePosition(TV_3DVECTOR Pos,bool ConvertY)
+        public static TV_3DVECTOR NormalizePosition(TV_3DVECTOR Pos,bool ConvertY)
         {
             TV_3DVECTOR tmpVec = Helper.ConvertPositionToGridPosition(Pos, ConvertY);
 

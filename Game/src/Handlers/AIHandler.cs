@@ -39,7 +39,7 @@ namespace Game.Handlers
         /// Loads the cached node graph when its file exists; otherwise builds it from Map.Nodes and
         /// saves it, so a stale file hides later changes to Map.Nodes.
         /// </summary>
-        public int GreateGraph(MapBO Map, string GamePath)
+        public int CreateGraph(MapBO Map, string GamePath)
         {
             _AI.InitNodeSystem();
             _AI.SetNodeSystemParameters(100, 128);

@@ -36,9 +36,9 @@ namespace Game.Handlers
         }
 
         /// <summary>
-        /// Turns fog off; the name keeps this spelling because the form calls it so.
+        /// Turns fog off.
         /// </summary>
-        public void DisableFod()
+        public void DisableFog()
         {
             _Atmosphere.Fog_Enable(false);
         }

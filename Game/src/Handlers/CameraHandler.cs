@@ -38,7 +38,7 @@ namespace Game.Handlers
         /// Must be called before UpdateCamera; zoom is clamped to at least 200 each frame, so a
         /// smaller start zoom is raised on the first update.
         /// </summary>
-        public void initCamera(TV_3DVECTOR Pos, TV_3DVECTOR Origin, TV_3DVECTOR Angle, int i_mapSizeWidth, int i_mapSizeHeight, float s_PanSpeed, float s_ZoomSpeed, int iStartZoom, int i_maxZoom, float s_MoveSpeed, float sBreakSpeed)
+        public void initCamera(TV_3DVECTOR Pos, TV_3DVECTOR Origin, TV_3DVECTOR Angle, int i_mapSizeWidth, int i_mapSizeHeight, float s_PanSpeed, float s_ZoomSpeed, int iStartZoom, int i_maxZoom, float s_MoveSpeed, float sBrakeSpeed)
         {
             _CameraPos = Pos;
             _CameraOrigin = Origin;
@@ -50,10 +50,10 @@ namespace Game.Handlers
             _CurrentZoom = iStartZoom;
             _maxZoom = i_maxZoom;
             _MoveSpeed = s_MoveSpeed;
-            _BrakeSpeed = sBreakSpeed;
+            _BrakeSpeed = sBrakeSpeed;
         }
 
-        public void UpdateCamera(InputHandler InputHandler, TVEngine cTV, TVLandscape Landscape, bool RestrictMovment, bool FollowLandscape, bool AllowZoom)
+        public void UpdateCamera(InputHandler InputHandler, TVEngine cTV, TVLandscape Landscape, bool RestrictMovement, bool FollowLandscape, bool AllowZoom)
         {
             //if following the landscape, get the height from it
             if (FollowLandscape)
@@ -68,7 +68,7 @@ namespace Game.Handlers
             }
 
             //CONTROL CAMERA MOVMENT
-            doMoveControl(InputHandler.InputEngine, cTV, _GetHeight, RestrictMovment);
+            doMoveControl(InputHandler.InputEngine, cTV, _GetHeight, RestrictMovement);
 
             //CONTROL CAMERA PAN
             doPanControl(InputHandler.InputEngine, InputHandler.MCamX, InputHandler.MCamY, InputHandler.B1, InputHandler.B2);
@@ -142,7 +142,7 @@ namespace Game.Handlers
         /// Walk and strafe act as velocities in -1..1 that build up while a key is held and decay
         /// when released.
         /// </summary>
-        private void doMoveControl(TVInputEngine cInput, TVEngine cTV, float _GetHeight, bool RestrictMovment)
+        private void doMoveControl(TVInputEngine cInput, TVEngine cTV, float _GetHeight, bool RestrictMovement)
         {
             //CAMERA MOVE CONTROLS
             if (cInput.IsKeyPressed(CONST_TV_KEY.TV_KEY_A) || cInput.IsKeyPressed(CONST_TV_KEY.TV_KEY_LEFT))
@@ -233,7 +233,7 @@ namespace Game.Handlers
             // the move, so it lags one frame on slopes.
             _CameraOrigin.y = _GetHeight;
 
-            if (RestrictMovment == true)
+            if (RestrictMovement == true)
             {
                 //RESTRICT CAMERA TO ONLY BE WITHIN THE MAP TERRAIN
                 int iRestrictBorder = 0;

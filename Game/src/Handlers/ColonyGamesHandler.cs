@@ -31,12 +31,12 @@ namespace Game.Handlers
             // FormatException; either stops the load with the earlier entries already added.
             foreach (XmlNode Node in xmlNodeList)
             {
-                ColonyGameBO Block = new ColonyGameBO();
-                Block.FileName = Node.Attributes["filename"].Value;
-                Block.Nr = int.Parse(Node.Attributes["nr"].Value);
-                Block.ColonyGameName = Node.Attributes["name"].Value;
+                ColonyGameBO ColonyGame = new ColonyGameBO();
+                ColonyGame.FileName = Node.Attributes["filename"].Value;
+                ColonyGame.Nr = int.Parse(Node.Attributes["nr"].Value);
+                ColonyGame.ColonyGameName = Node.Attributes["name"].Value;
 
-                lstColonyGame.Add(Block);
+                lstColonyGame.Add(ColonyGame);
 
             }
         }
@@ -47,15 +47,15 @@ namespace Game.Handlers
             // it needs during the call.
             EventBO EventAdd = new EventBO();
 
-            for (int Game = 0; Game < lstColonyGame.Count; Game++)
+            for (int gameCounter = 0; gameCounter < lstColonyGame.Count; gameCounter++)
             {
                 // Adds each scenario name to the "lstColonyGames" list with its number as the item
                 // value.
                 EventAdd.Command = "AddTo";
                 EventAdd.Parameter1 = "list";
                 EventAdd.Parameter2 = "lstColonyGames";
-                EventAdd.Parameter3 = lstColonyGame[Game].ColonyGameName;
-                EventAdd.Parameter4 = lstColonyGame[Game].Nr.ToString();
+                EventAdd.Parameter3 = lstColonyGame[gameCounter].ColonyGameName;
+                EventAdd.Parameter4 = lstColonyGame[gameCounter].Nr.ToString();
 
                 GISS.DoAddToCommand(EventAdd, InterfaceHandler);
             }

@@ -77,14 +77,14 @@ namespace Game.Handlers
             if (strGameGISversion == strGISversion) 
             {
                 Lista = xmlDoc.DocumentElement.SelectNodes("/GIS/style");
-                foreach (XmlNode xmlNodeStyle1 in Lista)
+                foreach (XmlNode xmlNodeStyle in Lista)
                 {
                     NewStyle = new StyleBO();
-                    NewStyle.Name = xmlNodeStyle1.Attributes["name"].Value.ToString();
+                    NewStyle.Name = xmlNodeStyle.Attributes["name"].Value.ToString();
 
                     // Each block is optional, but once a block is present its color child and all
                     // four r, g, b, a attributes are required, or the parse throws.
-                    XmlNode xmlNodeborder = xmlNodeStyle1.SelectSingleNode("border");
+                    XmlNode xmlNodeborder = xmlNodeStyle.SelectSingleNode("border");
 
                     if (xmlNodeborder != null)
                     {
@@ -96,7 +96,7 @@ namespace Game.Handlers
                                                             float.Parse(xmlNodeColor.Attributes["a"].Value, CultureInfo.InvariantCulture));
                     }
 
-                    XmlNode xmlNodeText = xmlNodeStyle1.SelectSingleNode("text");
+                    XmlNode xmlNodeText = xmlNodeStyle.SelectSingleNode("text");
 
                     if (xmlNodeText != null)
                     {
@@ -109,7 +109,7 @@ namespace Game.Handlers
                                                             float.Parse(xmlNodeColor.Attributes["a"].Value, CultureInfo.InvariantCulture));
                     }
 
-                    XmlNode xmlNodeBackground = xmlNodeStyle1.SelectSingleNode("background");
+                    XmlNode xmlNodeBackground = xmlNodeStyle.SelectSingleNode("background");
 
                     if (xmlNodeBackground != null)
                     {
@@ -120,7 +120,7 @@ namespace Game.Handlers
                                                             float.Parse(xmlNodeColor.Attributes["a"].Value, CultureInfo.InvariantCulture));
                     }
 
-                    XmlNode xmlNodeListItem = xmlNodeStyle1.SelectSingleNode("listitem");
+                    XmlNode xmlNodeListItem = xmlNodeStyle.SelectSingleNode("listitem");
 
                     if (xmlNodeListItem != null)
                     {
@@ -131,7 +131,7 @@ namespace Game.Handlers
                                                        float.Parse(xmlNodeColor.Attributes["a"].Value, CultureInfo.InvariantCulture));
                     }
 
-                    XmlNode xmlNodeFont = xmlNodeStyle1.SelectSingleNode("font");
+                    XmlNode xmlNodeFont = xmlNodeStyle.SelectSingleNode("font");
 
                     if (xmlNodeFont != null)
                     {
@@ -737,9 +737,9 @@ namespace Game.Handlers
                 String CBName = xmlNodeImages.Attributes["unchecked"].Value.ToString();
                 // Both the unchecked and checked attributes are required once images is present,
                 // and each loses its last four characters as its extension.
-                NewCheckbox.UnchekcedTextureName = (CBName.Substring(0, CBName.Length - 4)).ToString();
+                NewCheckbox.UncheckedTextureName = (CBName.Substring(0, CBName.Length - 4)).ToString();
                 CBName = xmlNodeImages.Attributes["checked"].Value.ToString();
-                NewCheckbox.ChekcedTextureName = (CBName.Substring(0, CBName.Length - 4)).ToString();   
+                NewCheckbox.CheckedTextureName = (CBName.Substring(0, CBName.Length - 4)).ToString();   
             }
 
             AddEvents(xmlNodeInterfaceCheckbox, NewCheckbox.lstEvents);
@@ -759,20 +759,20 @@ namespace Game.Handlers
             if (xmlNodeImages != null)
             {
                 String RBName = xmlNodeImages.Attributes["unchecked"].Value.ToString();
-                NewRadioButton.UnchekcedTextureName = (RBName.Substring(0, RBName.Length - 4)).ToString();
+                NewRadioButton.UncheckedTextureName = (RBName.Substring(0, RBName.Length - 4)).ToString();
                 RBName = xmlNodeImages.Attributes["checked"].Value.ToString();
-                NewRadioButton.ChekcedTextureName = (RBName.Substring(0, RBName.Length - 4)).ToString();
+                NewRadioButton.CheckedTextureName = (RBName.Substring(0, RBName.Length - 4)).ToString();
             }
 
             //<selection checked="true" value="1" group="1" />
-            XmlNode xmlNodeSelectionn = xmlNodeInterfaceRadioButton.SelectSingleNode("selection");
-            if (xmlNodeSelectionn != null)
+            XmlNode xmlNodeSelection = xmlNodeInterfaceRadioButton.SelectSingleNode("selection");
+            if (xmlNodeSelection != null)
             {
                 // Group is parsed as an int and is the key GetRadioButtonGroupByID matches on;
                 // without a selection element, Group stays 0.
-                NewRadioButton.Selected = bool.Parse(xmlNodeSelectionn.Attributes["checked"].Value.ToString());   
-                NewRadioButton.Value = xmlNodeSelectionn.Attributes["value"].Value.ToString(); 
-                NewRadioButton.Group = int.Parse(xmlNodeSelectionn.Attributes["group"].Value.ToString());   
+                NewRadioButton.Selected = bool.Parse(xmlNodeSelection.Attributes["checked"].Value.ToString());   
+                NewRadioButton.Value = xmlNodeSelection.Attributes["value"].Value.ToString(); 
+                NewRadioButton.Group = int.Parse(xmlNodeSelection.Attributes["group"].Value.ToString());   
             }
 
             AddEvents(xmlNodeInterfaceRadioButton, NewRadioButton.lstEvents);

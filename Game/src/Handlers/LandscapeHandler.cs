@@ -37,7 +37,7 @@ namespace Game.Handlers
             _Landscape.AddSplattingTexture(tcLandscape.LandscapeTextureSplatt1, 1, tcLandscape.LandscapeAlphamap1);
             _Landscape.AddSplattingTexture(tcLandscape.LandscapeTextureSplatt2, 2, tcLandscape.LandscapeAlphamap2);
             _Landscape.SetMaterial(mcLandscape.LandscapeMaterial);
-            _Landscape.SetLOD(true, GameSettings.LODSwitchDistace);
+            _Landscape.SetLOD(true, GameSettings.LODSwitchDistance);
         }
 
         public TVLandscape Landscape

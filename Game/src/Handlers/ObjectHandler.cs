@@ -41,7 +41,7 @@ namespace Game.Handlers
         {
             if (CollResLand != null && CollResLand.IsCollision())
             {
-                TV_3DVECTOR Position = Helper.NormilizePosition(CollResLand.GetCollisionImpact(), false);
+                TV_3DVECTOR Position = Helper.NormalizePosition(CollResLand.GetCollisionImpact(), false);
                 Position.x = Position.x + Common.HalfGridSize();
                 Position.z = Position.z + Common.HalfGridSize();
 

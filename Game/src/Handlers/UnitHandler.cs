@@ -14,7 +14,7 @@ namespace Game.Handlers
         /// <summary>
         /// Places the map's start units; units leave the paths open.
         /// </summary>
-        public void LoadStartStructures(string GamePath, MapBO Map, Core Core, MaterialHandler MaterialHandler, AIHandler AIHandler, GameSettingsBO GameSettings)
+        public void LoadStartUnits(string GamePath, MapBO Map, Core Core, MaterialHandler MaterialHandler, AIHandler AIHandler, GameSettingsBO GameSettings)
         {
             for (int unitCounter = 0; unitCounter < Map.lstStartUnits.Count; unitCounter++)
             {

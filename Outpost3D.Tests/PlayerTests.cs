@@ -1,5 +1,5 @@
 /*
- * One test for each of the jobs 2 to 13 of the plan, driven through the game's own handlers the way
+ * One test for each thing a player does in the game, driven through the game's own handlers the way
  * Form1 joins them (see GameHarness): menus are clicked through GISS.CheckEvents, maps load in the
  * update pass after one is chosen.
  */
@@ -18,10 +18,10 @@ using Xunit;
 
 namespace Outpost3D.Tests
 {
-    public class JobTests
+    public class PlayerTests
     {
         [Fact]
-        public void Job02_Play_LoadsModListsCampaignsFontsSkySphereAndScenery()
+        public void Play_LoadsModListsCampaignsFontsSkySphereAndScenery()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -42,7 +42,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job03_MainMenuFrame_DrawsButtonsWithTextAndHoverStyle()
+        public void MainMenuFrame_DrawsButtonsWithTextAndHoverStyle()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -96,7 +96,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job04_MenuButtonsShowTheirScreen_AndQuitEndsTheGame()
+        public void MenuButtonsShowTheirScreen_AndQuitEndsTheGame()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -124,7 +124,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job05_Options_ShowToggleStepAndSaveTheSettings()
+        public void Options_ShowToggleStepAndSaveTheSettings()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -158,7 +158,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job06_Campaign_ChoicesFillTheBriefingAndRunTheMission()
+        public void Campaign_ChoicesFillTheBriefingAndRunTheMission()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -191,7 +191,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job07_ColonyGames_StartLeavesTheMenu()
+        public void ColonyGames_StartLeavesTheMenu()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -207,7 +207,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job08_Tutorials_PickedRowIsTheMapThatLoads()
+        public void Tutorials_PickedRowIsTheMapThatLoads()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -225,7 +225,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job09_MapLoad_BuildsLandscapeNodesGraphAndStartObjects()
+        public void MapLoad_BuildsLandscapeNodesGraphAndStartObjects()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -276,7 +276,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job10_Camera_PansAndZoomsWithBothButtons_MarkerFollowsThePick()
+        public void Camera_PansAndZoomsWithBothButtons_MarkerFollowsThePick()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -321,7 +321,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job11_Click_PathFromCameraOriginToCellCentre_ThinnedToCorners()
+        public void Click_PathFromCameraOriginToCellCentre_ThinnedToCorners()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -349,7 +349,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job12_IngameMenu_MainMenuButtonReturnsToTheMenuAndResetsTheCamera()
+        public void IngameMenu_MainMenuButtonReturnsToTheMenuAndResetsTheCamera()
         {
             using (GameHarness g = new GameHarness())
             {
@@ -369,7 +369,7 @@ namespace Outpost3D.Tests
         }
 
         [Fact]
-        public void Job13_UnitGroups_KeptMergedAndEdited()
+        public void UnitGroups_KeptMergedAndEdited()
         {
             UnitGroupHandler groups = new UnitGroupHandler();
             groups.lstGroupList.Add(new UnitGroupBO());
