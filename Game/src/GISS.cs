@@ -12,7 +12,6 @@ namespace Game
 
         private TV_2DVECTOR vecStart;
         private TV_2DVECTOR vecEnd;
-        private TV_2DVECTOR vecAlignment;
         private StyleBO UseStyle;
         private bool IsOverButton;
 
@@ -1236,15 +1235,14 @@ namespace Game
         /// </summary>
         public bool CheckIsOverButton(float X, float y, float X2, float Y2, int iMX, int iMY)
         {
-            bool flag = false;
-            flag = false;
+            bool IsOver = false;
             // The comparisons are strict, so a point exactly on an edge counts as outside. For the
             // box 10..20, only the values 11 through 19 hit.
             if (((iMX > X) && (iMX < X2)) && ((iMY > y) && (iMY < Y2)))
             {
-                flag = true;
+                IsOver = true;
             }
-            return flag;
+            return IsOver;
         }
 
         /// <summary>

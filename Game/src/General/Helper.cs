@@ -124,9 +124,7 @@ namespace Game.General
         public static TV_3DVECTOR Get3DVectorFromString(string input)
         {
             TV_3DVECTOR Vector = new TV_3DVECTOR();
-            string[] values = new string[3];
-
-            values = input.Split(',');
+            string[] values = input.Split(',');
             Vector.x = float.Parse(values[0], CultureInfo.InvariantCulture);
             Vector.y = float.Parse(values[1], CultureInfo.InvariantCulture);
             Vector.z = float.Parse(values[2], CultureInfo.InvariantCulture);
@@ -140,9 +138,7 @@ namespace Game.General
         public static TV_2DVECTOR Get2DVectorFromString(string input)
         {
             TV_2DVECTOR Vector = new TV_2DVECTOR();
-            string[] values = new string[2];
-
-            values = input.Split(',');
+            string[] values = input.Split(',');
             Vector.x = float.Parse(values[0], CultureInfo.InvariantCulture);
             Vector.y = float.Parse(values[1], CultureInfo.InvariantCulture);
 
@@ -253,9 +249,7 @@ namespace Game.General
         public static TV_COLOR GetColorFromString(string input)
         {
             TV_COLOR tempReturn = new TV_COLOR();
-            string[] values = new string[3];
-
-            values = input.Split(',');
+            string[] values = input.Split(',');
             tempReturn.r = float.Parse(values[0], CultureInfo.InvariantCulture);
             tempReturn.g = float.Parse(values[1], CultureInfo.InvariantCulture);
             tempReturn.b = float.Parse(values[2], CultureInfo.InvariantCulture);

@@ -19,8 +19,6 @@ namespace Game.Handlers
         public void PlaceNodes(MapBO Map, LandscapeHandler LandscapeHandler)
         {
             //Place nodes
-            Helper cHelper = new Helper();
-
             // x runs over LandscapeWidth and z over LandscapeHeight; nodes are stored in grid cell
             // coordinates, not world units.
             for (int T1 = 0; T1 < Map.LandscapeWidth; T1++)
@@ -143,11 +141,6 @@ namespace Game.Handlers
             // The empty path made above is replaced by the search result, so its looping setting
             // is lost.
             pPath = _AI.FindNodePath(vStart, vEnd, ref iFoundPath);
-
-            if (pPath != null)
-            {
-                pPath.GetNodeCount();
-            }
 
             if (MinimizePath == true)
             {
