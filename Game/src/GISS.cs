@@ -1287,7 +1287,7 @@ namespace Game
                     // A line that is still empty always takes the next word, even one wider than
                     // fMaxWidth. Without this, an overlong word would never fit and the loop would
                     // never end, because x would not advance.
-                    if (Convert.ToInt32((TextWidth)) <= fMaxWidth || string.IsNullOrEmpty(sWord))
+                    if (Convert.ToInt32(TextWidth) <= fMaxWidth || string.IsNullOrEmpty(sWord))
                     {
                         sWord = sWord + lines[x];
                         x++;

@@ -71,7 +71,7 @@ namespace Game.Handlers
             Lista = xmlDoc.DocumentElement.SelectNodes("/GIS");
             foreach (XmlNode xmlNodeGIS in Lista)
             {
-                strGISversion = xmlNodeGIS.Attributes["version"].Value.ToString();
+                strGISversion = xmlNodeGIS.Attributes["version"].Value;
             }
 
             if (strGameGISversion == strGISversion) 
@@ -80,7 +80,7 @@ namespace Game.Handlers
                 foreach (XmlNode xmlNodeStyle in Lista)
                 {
                     NewStyle = new StyleBO();
-                    NewStyle.Name = xmlNodeStyle.Attributes["name"].Value.ToString();
+                    NewStyle.Name = xmlNodeStyle.Attributes["name"].Value;
 
                     // Each block is optional, but once a block is present its color child and all
                     // four r, g, b, a attributes are required, or the parse throws.
@@ -101,7 +101,7 @@ namespace Game.Handlers
                     if (xmlNodeText != null)
                     {
                         // The align attribute is required whenever a text block is present.
-                        NewStyle.TextAlignment = xmlNodeText.Attributes["align"].Value.ToString();
+                        NewStyle.TextAlignment = xmlNodeText.Attributes["align"].Value;
                         XmlNode xmlNodeColor = xmlNodeText.SelectSingleNode("color");
                         NewStyle.TextColor = new TV_COLOR(float.Parse(xmlNodeColor.Attributes["r"].Value, CultureInfo.InvariantCulture),
                                                             float.Parse(xmlNodeColor.Attributes["g"].Value, CultureInfo.InvariantCulture),
@@ -433,7 +433,7 @@ namespace Game.Handlers
             Lista = xmlDoc.DocumentElement.SelectNodes("/GIS");
             foreach (XmlNode xmlNodeGIS in Lista)
             {
-                strGISversion = xmlNodeGIS.Attributes["version"].Value.ToString();
+                strGISversion = xmlNodeGIS.Attributes["version"].Value;
             }
 
             if (strGameGISversion == strGISversion)
@@ -446,7 +446,7 @@ namespace Game.Handlers
 
 
                     //If it already exists, reuse it.
-                    string newInterfaceID = xmlNodeScript.Attributes["id"].Value.ToString();
+                    string newInterfaceID = xmlNodeScript.Attributes["id"].Value;
                     // When the ID already exists, that interface is reused and the new components
                     // are appended to it, so several files can add to one screen.
                     for (int interfaceCounter = 0; interfaceCounter < lstInterfaces.Count; interfaceCounter++)
@@ -459,10 +459,10 @@ namespace Game.Handlers
                     }
 
 
-                    newInterface.ID = xmlNodeScript.Attributes["id"].Value.ToString();
-                    newInterface.Name = xmlNodeScript.Attributes["name"].Value.ToString();
+                    newInterface.ID = xmlNodeScript.Attributes["id"].Value;
+                    newInterface.Name = xmlNodeScript.Attributes["name"].Value;
                     // Name and visible are overwritten by the last file read that defines this ID.
-                    newInterface.Visible = bool.Parse(xmlNodeScript.Attributes["visible"].Value.ToString());
+                    newInterface.Visible = bool.Parse(xmlNodeScript.Attributes["visible"].Value);
 
 
                     XmlNodeList lstPanels;
@@ -582,10 +582,10 @@ namespace Game.Handlers
         /// </summary>
         private void LoadInterfaceComponentBase(InterfaceComponentBO NewComponent, XmlNode xmlNodeInterfaceComponent)
         {
-            NewComponent.ID = xmlNodeInterfaceComponent.Attributes["id"].Value.ToString();
+            NewComponent.ID = xmlNodeInterfaceComponent.Attributes["id"].Value;
             if (xmlNodeInterfaceComponent.Attributes["parentpanelid"] != null)
             {
-                NewComponent.ParentPanelID = xmlNodeInterfaceComponent.Attributes["parentpanelid"].Value.ToString();
+                NewComponent.ParentPanelID = xmlNodeInterfaceComponent.Attributes["parentpanelid"].Value;
             }
             else
             {
@@ -593,12 +593,12 @@ namespace Game.Handlers
                 NewComponent.ParentPanelID = "0";
             }
 
-            NewComponent.Style = xmlNodeInterfaceComponent.Attributes["style"].Value.ToString();
+            NewComponent.Style = xmlNodeInterfaceComponent.Attributes["style"].Value;
 
 
             if (xmlNodeInterfaceComponent.Attributes["visible"] != null)
             {
-                NewComponent.Visible = bool.Parse(xmlNodeInterfaceComponent.Attributes["visible"].Value.ToString());
+                NewComponent.Visible = bool.Parse(xmlNodeInterfaceComponent.Attributes["visible"].Value);
             }
             else
             {
@@ -703,11 +703,11 @@ namespace Game.Handlers
             XmlNode xmlNodeInterfaceComponentBackground = xmlNodeInterfaceComponent.SelectSingleNode("background");
             if (xmlNodeInterfaceComponentBackground != null)
             {
-                String BackgroundName = xmlNodeInterfaceComponentBackground.Attributes["image"].Value.ToString();
+                String BackgroundName = xmlNodeInterfaceComponentBackground.Attributes["image"].Value;
                 // The last four characters are dropped as the extension:
                 // "aboutbox/layer1_background.png" becomes "aboutbox/layer1_background"; a name
                 // shorter than four characters throws.
-                NewComponent.BackgroundTextureName = (BackgroundName.Substring(0, BackgroundName.Length - 4)).ToString();
+                NewComponent.BackgroundTextureName = BackgroundName.Substring(0, BackgroundName.Length - 4);
                 if (xmlNodeInterfaceComponentBackground.Attributes["repeat"] != null)
                 {
                     NewComponent.BackgroundRepeat = xmlNodeInterfaceComponentBackground.Attributes["repeat"].Value;
@@ -723,23 +723,23 @@ namespace Game.Handlers
         {
             // For check boxes, radio buttons and text boxes, hoverstyle is required; buttons,
             // labels, images and lists fall back to their normal style.
-            NewCheckbox.StyleHover = xmlNodeInterfaceCheckbox.Attributes["hoverstyle"].Value.ToString();    
+            NewCheckbox.StyleHover = xmlNodeInterfaceCheckbox.Attributes["hoverstyle"].Value;    
 
             XmlNode xmlNodeText = xmlNodeInterfaceCheckbox.SelectSingleNode("text");
             if (xmlNodeText != null)
             {
-                NewCheckbox.Text = xmlNodeText.Attributes["text"].Value.ToString();             
+                NewCheckbox.Text = xmlNodeText.Attributes["text"].Value;             
             }
 
             XmlNode xmlNodeImages = xmlNodeInterfaceCheckbox.SelectSingleNode("images");
             if (xmlNodeImages != null)
             {
-                String CBName = xmlNodeImages.Attributes["unchecked"].Value.ToString();
+                String CBName = xmlNodeImages.Attributes["unchecked"].Value;
                 // Both the unchecked and checked attributes are required once images is present,
                 // and each loses its last four characters as its extension.
-                NewCheckbox.UncheckedTextureName = (CBName.Substring(0, CBName.Length - 4)).ToString();
-                CBName = xmlNodeImages.Attributes["checked"].Value.ToString();
-                NewCheckbox.CheckedTextureName = (CBName.Substring(0, CBName.Length - 4)).ToString();   
+                NewCheckbox.UncheckedTextureName = CBName.Substring(0, CBName.Length - 4);
+                CBName = xmlNodeImages.Attributes["checked"].Value;
+                NewCheckbox.CheckedTextureName = CBName.Substring(0, CBName.Length - 4);   
             }
 
             AddEvents(xmlNodeInterfaceCheckbox, NewCheckbox.lstEvents);
@@ -747,21 +747,21 @@ namespace Game.Handlers
 
         private void LoadInterfaceRadioButton(RadioButtonBO NewRadioButton, XmlNode xmlNodeInterfaceRadioButton)
         {
-            NewRadioButton.StyleHover = xmlNodeInterfaceRadioButton.Attributes["hoverstyle"].Value.ToString();
+            NewRadioButton.StyleHover = xmlNodeInterfaceRadioButton.Attributes["hoverstyle"].Value;
 
             XmlNode xmlNodeText = xmlNodeInterfaceRadioButton.SelectSingleNode("text");
             if (xmlNodeText != null)
             {
-                NewRadioButton.Text = xmlNodeText.Attributes["text"].Value.ToString(); 
+                NewRadioButton.Text = xmlNodeText.Attributes["text"].Value; 
             }
 
             XmlNode xmlNodeImages = xmlNodeInterfaceRadioButton.SelectSingleNode("images");
             if (xmlNodeImages != null)
             {
-                String RBName = xmlNodeImages.Attributes["unchecked"].Value.ToString();
-                NewRadioButton.UncheckedTextureName = (RBName.Substring(0, RBName.Length - 4)).ToString();
-                RBName = xmlNodeImages.Attributes["checked"].Value.ToString();
-                NewRadioButton.CheckedTextureName = (RBName.Substring(0, RBName.Length - 4)).ToString();
+                String RBName = xmlNodeImages.Attributes["unchecked"].Value;
+                NewRadioButton.UncheckedTextureName = RBName.Substring(0, RBName.Length - 4);
+                RBName = xmlNodeImages.Attributes["checked"].Value;
+                NewRadioButton.CheckedTextureName = RBName.Substring(0, RBName.Length - 4);
             }
 
             //<selection checked="true" value="1" group="1" />
@@ -770,9 +770,9 @@ namespace Game.Handlers
             {
                 // Group is parsed as an int and is the key GetRadioButtonGroupByID matches on;
                 // without a selection element, Group stays 0.
-                NewRadioButton.Selected = bool.Parse(xmlNodeSelection.Attributes["checked"].Value.ToString());   
-                NewRadioButton.Value = xmlNodeSelection.Attributes["value"].Value.ToString(); 
-                NewRadioButton.Group = int.Parse(xmlNodeSelection.Attributes["group"].Value.ToString());   
+                NewRadioButton.Selected = bool.Parse(xmlNodeSelection.Attributes["checked"].Value);   
+                NewRadioButton.Value = xmlNodeSelection.Attributes["value"].Value; 
+                NewRadioButton.Group = int.Parse(xmlNodeSelection.Attributes["group"].Value);   
             }
 
             AddEvents(xmlNodeInterfaceRadioButton, NewRadioButton.lstEvents);
@@ -787,7 +787,7 @@ namespace Game.Handlers
         {
             if (xmlNodeInterfaceButton.Attributes["hoverstyle"] != null)
             {
-                NewButton.StyleHover = xmlNodeInterfaceButton.Attributes["hoverstyle"].Value.ToString();
+                NewButton.StyleHover = xmlNodeInterfaceButton.Attributes["hoverstyle"].Value;
             }
             else
             {
@@ -802,8 +802,8 @@ namespace Game.Handlers
             if (xmlNodeText != null)
             {
                 // OriginalText keeps the text as loaded for RestoreText, as labels do.
-                NewButton.OriginalText = xmlNodeText.Attributes["text"].Value.ToString();
-                NewButton.Text = xmlNodeText.Attributes["text"].Value.ToString();
+                NewButton.OriginalText = xmlNodeText.Attributes["text"].Value;
+                NewButton.Text = xmlNodeText.Attributes["text"].Value;
             }
 
             AddEvents(xmlNodeInterfaceButton, NewButton.lstEvents);
@@ -813,7 +813,7 @@ namespace Game.Handlers
         {
             if (xmlNodeInterfaceLabel.Attributes["hoverstyle"] != null)
             {
-                NewLabel.StyleHover = xmlNodeInterfaceLabel.Attributes["hoverstyle"].Value.ToString();
+                NewLabel.StyleHover = xmlNodeInterfaceLabel.Attributes["hoverstyle"].Value;
             }
             else
             {
@@ -824,20 +824,20 @@ namespace Game.Handlers
             if (xmlNodeText != null)
             {                
                 // OriginalText keeps the text as loaded while Text may be changed later.
-                NewLabel.OriginalText = xmlNodeText.Attributes["text"].Value.ToString();
-                NewLabel.Text = xmlNodeText.Attributes["text"].Value.ToString();
+                NewLabel.OriginalText = xmlNodeText.Attributes["text"].Value;
+                NewLabel.Text = xmlNodeText.Attributes["text"].Value;
             }
         }
 
         private void LoadInterfaceTextBox(TextBoxBO NewTextBox, XmlNode xmlNodeInterfaceTextBox)
         {
-            NewTextBox.StyleHover = xmlNodeInterfaceTextBox.Attributes["hoverstyle"].Value.ToString();
+            NewTextBox.StyleHover = xmlNodeInterfaceTextBox.Attributes["hoverstyle"].Value;
 
             XmlNode xmlNodeText = xmlNodeInterfaceTextBox.SelectSingleNode("text");
             if (xmlNodeText != null)
             {
-                NewTextBox.OriginalText = xmlNodeText.Attributes["text"].Value.ToString();
-                NewTextBox.Text = xmlNodeText.Attributes["text"].Value.ToString();
+                NewTextBox.OriginalText = xmlNodeText.Attributes["text"].Value;
+                NewTextBox.Text = xmlNodeText.Attributes["text"].Value;
             }
         }
 
@@ -845,7 +845,7 @@ namespace Game.Handlers
         {
             if (xmlNodeInterfaceImage.Attributes["hoverstyle"] != null)
             {
-                NewImage.StyleHover = xmlNodeInterfaceImage.Attributes["hoverstyle"].Value.ToString();
+                NewImage.StyleHover = xmlNodeInterfaceImage.Attributes["hoverstyle"].Value;
             }
             else
             {
@@ -859,8 +859,8 @@ namespace Game.Handlers
             {
                 // The last four characters are dropped as the extension, as for the background and
                 // check-box textures, so the name matches the loaded interface texture.
-                String ImageName = xmlNodeImage.Attributes["name"].Value.ToString();
-                NewImage.ImageName = (ImageName.Substring(0, ImageName.Length - 4)).ToString();
+                String ImageName = xmlNodeImage.Attributes["name"].Value;
+                NewImage.ImageName = ImageName.Substring(0, ImageName.Length - 4);
             }       
         }
 
@@ -868,7 +868,7 @@ namespace Game.Handlers
         {
             if (xmlNodeInterfaceList.Attributes["hoverstyle"] != null)
             {
-                NewList.StyleHover = xmlNodeInterfaceList.Attributes["hoverstyle"].Value.ToString();
+                NewList.StyleHover = xmlNodeInterfaceList.Attributes["hoverstyle"].Value;
             }
             else
             {
@@ -886,7 +886,7 @@ namespace Game.Handlers
             // loading as selected when it is false.
             if (xmlNodeInterfaceList.Attributes["multiselect"] != null)
             {
-                NewList.MultiSelect = bool.Parse(xmlNodeInterfaceList.Attributes["multiselect"].Value.ToString());
+                NewList.MultiSelect = bool.Parse(xmlNodeInterfaceList.Attributes["multiselect"].Value);
             }
             else
             {
@@ -897,10 +897,10 @@ namespace Game.Handlers
             {         
                 foreach (XmlNode xmlNodeItem in xmlNodeItems.SelectNodes("item"))
                 {
-                    ListItemBO newItem = new ListItemBO(xmlNodeItem.Attributes["text"].Value.ToString());
+                    ListItemBO newItem = new ListItemBO(xmlNodeItem.Attributes["text"].Value);
                     if (xmlNodeItem.Attributes["selected"] != null)
                     {
-                        newItem.Selected = bool.Parse(xmlNodeItem.Attributes["selected"].Value.ToString());
+                        newItem.Selected = bool.Parse(xmlNodeItem.Attributes["selected"].Value);
                     }
                     else
                     {
@@ -928,27 +928,27 @@ namespace Game.Handlers
                     {
                         EventBO newEvent = new EventBO();
 
-                        newEvent.Command = xmlNodeOnClick.Attributes["command"].Value.ToString();
-                        newEvent.Parameter1 = xmlNodeOnClick.Attributes["parameter1"].Value.ToString();
+                        newEvent.Command = xmlNodeOnClick.Attributes["command"].Value;
+                        newEvent.Parameter1 = xmlNodeOnClick.Attributes["parameter1"].Value;
                         if (xmlNodeOnClick.Attributes["parameter2"] != null)
                         {
-                            newEvent.Parameter2 = xmlNodeOnClick.Attributes["parameter2"].Value.ToString();
+                            newEvent.Parameter2 = xmlNodeOnClick.Attributes["parameter2"].Value;
                         }
                         if (xmlNodeOnClick.Attributes["parameter3"] != null)
                         {
-                            newEvent.Parameter3 = xmlNodeOnClick.Attributes["parameter3"].Value.ToString();
+                            newEvent.Parameter3 = xmlNodeOnClick.Attributes["parameter3"].Value;
                         }
                         if (xmlNodeOnClick.Attributes["parameter4"] != null)
                         {
-                            newEvent.Parameter4 = xmlNodeOnClick.Attributes["parameter4"].Value.ToString();
+                            newEvent.Parameter4 = xmlNodeOnClick.Attributes["parameter4"].Value;
                         }
                         if (xmlNodeOnClick.Attributes["parameter5"] != null)
                         {
-                            newEvent.Parameter5 = xmlNodeOnClick.Attributes["parameter5"].Value.ToString();
+                            newEvent.Parameter5 = xmlNodeOnClick.Attributes["parameter5"].Value;
                         }
                         if (xmlNodeOnClick.Attributes["parameter6"] != null)
                         {
-                            newEvent.Parameter6 = xmlNodeOnClick.Attributes["parameter6"].Value.ToString();
+                            newEvent.Parameter6 = xmlNodeOnClick.Attributes["parameter6"].Value;
                         }
 
                         lstEvents.Add(newEvent);
